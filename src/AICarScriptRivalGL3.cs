@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Rival car 3: drives as AICarScriptRivalGL1. The race boards look each rival up by its own class.
+/// </summary>
+[System.Serializable]
+public class AICarScriptRivalGL3 : AICarScriptRivalGL1
+{
+}
