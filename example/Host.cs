@@ -115,7 +115,7 @@ public static class Host
 	static string Show(GameObject o)
 	{
 		var text = new StringBuilder($"{o.name} {(o.activeInHierarchy ? "active" : "inactive")} tag {o.tag} position {o.transform.position} rotation {o.transform.eulerAngles}\n");
-		foreach (var script in o.GetComponents<MonoBehaviour>())
+		foreach (var script in o.GetComponents<Component>().Where(c => !(c is Transform)))
 		{
 			text.Append("  " + script.GetType().Name + ":");
 			foreach (var f in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => f.DeclaringType != typeof(UnityEngine.Object) && f.DeclaringType != typeof(Behaviour)))
@@ -134,7 +134,9 @@ public static class Host
 			case string s: return s;
 			case GUIStyle g: return g.name;
 			case UnityEngine.Object o: return o.ToString();
-			case IEnumerable list: return "[" + string.Join(", ", list.Cast<object>().Select(Format)) + "]";
+			case IEnumerable list:
+				var items = list.Cast<object>().ToList();
+				return items.Count > 8 ? items.Count + " items, last " + Format(items.Last()) : "[" + string.Join(", ", items.Select(Format)) + "]";
 			default: return Convert.ToString(value, en);
 		}
 	}

@@ -75,6 +75,7 @@ public static class Scenes
 		var choice = Add<Buttons_GUI>(buttons);
 		choice.carObjects = new[] { "RazorOrange", "HawkYellow", "KnightWhite", "DragonRed" }
 			.Select((name, i) => Obj(name, 0, 0.5f, 0, null, "Car" + (i + 1))).ToArray();
+		foreach (var car in choice.carObjects) Add<Collider>(car).size = new Vector3(2, 1, 4);
 		foreach (var car in choice.carObjects.Skip(1)) Off(car);
 		var cam2 = Off(Obj("Cam2", 0, 2, -8));
 		Add<Camera>(cam2);

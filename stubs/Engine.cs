@@ -27,6 +27,7 @@ namespace UnityEngine
 			Time.timeScale = 1; Time.deltaTime = 0;
 			Screen.width = 1280; Screen.height = 800;
 			AudioListener.volume = 1;
+			Output.Clear();
 			Application.loadedLevel = -1; pendingLevel = null;
 			GUI.drawn.Clear();
 		}

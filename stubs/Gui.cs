@@ -70,6 +70,7 @@ namespace UnityEngine
 		public Texture mainTexture;
 		public readonly Dictionary<string, float> floats = new Dictionary<string, float>();
 		public void SetFloat(string propertyName, float value) => floats[propertyName] = value;
+		public override string ToString() => name + (mainTexture != null ? " showing " + mainTexture.name : "");
 	}
 
 	public class Renderer : Component
@@ -92,8 +93,15 @@ namespace UnityEngine
 		public void PlayOneShot(AudioClip clip, float volumeScale) => played.Add(clip);
 	}
 
-	public class AudioListener : Behaviour
+	public static class AudioListener
 	{
-		public static float volume = 1;
+		static float level = 1;
+
+		// The game's master volume; a change is printed.
+		public static float volume
+		{
+			get => level;
+			set { level = value; Engine.Output.Add("volume: " + value); }
+		}
 	}
 }

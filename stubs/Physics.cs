@@ -26,6 +26,7 @@ namespace UnityEngine
 	public struct WheelFrictionCurve
 	{
 		public float extremumValue, asymptoteValue, stiffness;
+		public override string ToString() => $"(extremum {extremumValue}, asymptote {asymptoteValue}, stiffness {stiffness})";
 	}
 
 	public class WheelCollider : Collider
