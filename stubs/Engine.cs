@@ -129,14 +129,14 @@ namespace UnityEngine
 			return true;
 		}
 
-		public static void TriggerEnter(GameObject target, Collider other)
-		{
-			foreach (var c in target.components.ToList()) Call(c, "OnTriggerEnter", other);
-		}
+		// Trigger and collision calls come from the host, to the scripts of an active object only.
+		public static void TriggerEnter(GameObject target, Collider other) => Message(target, "OnTriggerEnter", other);
+		public static void CollisionEnter(GameObject target, Collision collision) => Message(target, "OnCollisionEnter", collision);
 
-		public static void CollisionEnter(GameObject target, Collision collision)
+		static void Message(GameObject target, string method, object argument)
 		{
-			foreach (var c in target.components.ToList()) Call(c, "OnCollisionEnter", collision);
+			if (target.activeInHierarchy)
+				foreach (var c in target.components.ToList()) Call(c, method, argument);
 		}
 	}
 
