@@ -658,8 +658,8 @@ public class CarControlScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Runs after Controller in FixedUpdate, so the front brake torque set here replaces
-	/// Controller's coasting brake in both branches.
+	/// Runs after Controller in FixedUpdate, so while braked the front brake torque set here
+	/// replaces Controller's coasting brake.
 	/// </summary>
 	public virtual void  HandBrake (){ 
 		if (Input.GetButton ("Jump") || Fire_Btn2)
@@ -688,8 +688,6 @@ public class CarControlScript : MonoBehaviour
 			} else
 				backLightObject.renderer.material = idleLightMaterial;
 		} else {
-			wheelFR.brakeTorque =0;
-			wheelFL.brakeTorque =0;
 			SetSlip (myForwardFriction, mySidewayFriction);
 		}
 	}
@@ -719,12 +717,12 @@ public class CarControlScript : MonoBehaviour
 		sensorStartPos1 += this.transform.forward * frontSensorStartPoint;
 		sensorStartPos1 -=this.transform.right * frontSensorSideDist;
 		
-		sensorStartPos2 += this.transform.right * frontSensorSideDist1;
+		sensorStartPos2 = this.transform.position + this.transform.forward * frontSensorStartPoint + this.transform.right * frontSensorSideDist1;
 		
 		if (Physics.Raycast (new Vector3(this.transform.position.x,this.transform.position.y + 0.4f,this.transform.position.z ) , this.transform.right , out hit, sidewaySensorLength) ||
 		    Physics.Raycast (new Vector3(this.transform.position.x,this.transform.position.y + 0.4f,this.transform.position.z), -this.transform.right , out hit, sidewaySensorLength) ||
 		    Physics.Raycast (new Vector3( sensorStartPos1.x, sensorStartPos1.y +0.4f,sensorStartPos1.z) , this.transform.forward , out hit, sensorLength) ||
-		    Physics.Raycast (new Vector3( sensorStartPos1.x, sensorStartPos1.y +0.4f,sensorStartPos2.z) , leftclamp, out hit, sensorLength) ||
+		    Physics.Raycast (new Vector3( sensorStartPos1.x, sensorStartPos1.y +0.4f,sensorStartPos1.z) , leftclamp, out hit, sensorLength) ||
 		    Physics.Raycast (new Vector3( sensorStartPos2.x, sensorStartPos2.y +0.4f,sensorStartPos2.z) , this.transform.forward , out hit, sensorLength) ||
 		    Physics.Raycast (new Vector3( sensorStartPos2.x, sensorStartPos2.y +0.4f,sensorStartPos2.z) , rightClamp , out hit, sensorLength)) {	
 			// A Terrain hit calls neither Enter nor Exit, so the wheel friction keeps whatever
@@ -842,7 +840,7 @@ public class CarControlScript : MonoBehaviour
 				   break;
 			}
 
-			if (currentSpeed > gearRatio[i]) {
+			if (i == gearRatio.Length - 1) {
 				break;
 			}
 		}
