@@ -25,7 +25,7 @@ public abstract class Game
 	protected static GameObject O(string name) => Host.Find(name);
 	protected static T S<T>(string name) where T : Component => Host.Find(name).GetComponent<T>();
 	protected static bool Drawn(string what) => GUI.Drawn.Any(d => d.what == what);
-	protected static Rect At(string what) => GUI.Drawn.Last(d => d.what == what).rect;
+	protected static Rect At(string what) => GUI.Drawn.First(d => d.what == what).rect;
 
 	protected void Race(string scene, int car)
 	{
