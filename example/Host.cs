@@ -53,7 +53,7 @@ public static class Host
 				default: return "unknown command: " + words[0] + "\n";
 			}
 		}
-		catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException || e is MissingMemberException)
+		catch (Exception e)
 		{
 			return "usage: " + e.Message + "\n";
 		}
@@ -73,8 +73,8 @@ public static class Host
 	public static GameObject Find(string path)
 	{
 		var names = path.Split('/');
-		var found = Engine.Objects.Where(o => o.name == names[0] && o.transform.parent == null).Concat(Engine.Objects.Where(o => o.name == names[0]))
-			.OrderBy(o => o.activeInHierarchy ? 0 : 1).FirstOrDefault() ?? throw new ArgumentException("no object " + path);
+		var found = Engine.Objects.Where(o => o.name == names[0]).OrderBy(o => o.activeInHierarchy ? 0 : 1).FirstOrDefault()
+			?? throw new ArgumentException("no object " + path);
 		foreach (var name in names.Skip(1))
 			found = found.transform.Cast<Transform>().FirstOrDefault(t => t.gameObject.name == name)?.gameObject ?? throw new ArgumentException("no object " + path);
 		return found;

@@ -181,11 +181,12 @@ public static class Scenes
 		{
 			groups[n - 1] = Obj("Group" + n);
 			users[n - 1] = Car<CarControlScript>("UserG" + n, "Player", 0, groups[n - 1], path.transform, progress).gameObject;
-			for (int m = 1, slot = 1; m <= 4; m++)
+			float[] lanes = { -8, 8, -16 };
+			for (int m = 1, lane = 0; m <= 4; m++)
 			{
 				if (m == n) continue;
 				string rival = "Cond" + n + "RivalCarGL" + m;
-				float x = 8 * (slot++ % 2 == 1 ? -slot / 2 : slot / 2);
+				float x = lanes[lane++];
 				var ai = m == 1 ? Car<AICarScriptRivalGL1>(rival, tags[m - 1], x, groups[n - 1], path.transform, progress)
 					: m == 2 ? Car<AICarScriptRivalGL2>(rival, tags[m - 1], x, groups[n - 1], path.transform, progress)
 					: m == 3 ? Car<AICarScriptRivalGL3>(rival, tags[m - 1], x, groups[n - 1], path.transform, progress)

@@ -21,13 +21,12 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
+			AudioListener.volume = 1;
 			Output.Clear(); objects.Clear(); coroutines.Clear(); scenes.Clear();
 			PlayerPrefs.values.Clear();
 			Input.Reset();
 			Time.timeScale = 1; Time.deltaTime = 0;
 			Screen.width = 1280; Screen.height = 800;
-			AudioListener.volume = 1;
-			Output.Clear();
 			Application.loadedLevel = -1; pendingLevel = null;
 			GUI.drawn.Clear();
 		}
@@ -92,7 +91,7 @@ namespace UnityEngine
 			for (int n = (int)Math.Round(seconds / FrameTime); n > 0; n--) Frame();
 		}
 
-		static bool IsLive(MonoBehaviour b) => b.enabled && b.gameObject.activeInHierarchy && Engine.objects.Contains(b.gameObject);
+		static bool IsLive(MonoBehaviour b) => b.gameObject.activeInHierarchy && objects.Contains(b.gameObject);
 		static List<MonoBehaviour> Live() => objects.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(IsLive).ToList();
 
 		static void CallAll(string method)

@@ -85,8 +85,6 @@ namespace UnityEngine
 			double pitch = -Math.Atan2(forward.y, flat);
 			return Euler((float)(pitch * 180 / Math.PI), (float)(yaw * 180 / Math.PI), 0);
 		}
-
-		public override string ToString() => eulerAngles.ToString();
 	}
 
 	public struct Matrix4x4

@@ -38,7 +38,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Vector3 point;
-		public float distance;
 		public Collider collider;
 		public Transform transform => collider.transform;
 	}
@@ -53,7 +52,6 @@ namespace UnityEngine
 		public Collider collider;
 		public ContactPoint[] contacts;
 		public Transform transform => collider.transform;
-		public GameObject gameObject => collider.gameObject;
 	}
 
 	public static class Physics
@@ -82,7 +80,7 @@ namespace UnityEngine
 				}
 				if (c.size.magnitude == 0 || inside || near > far || near >= best) continue;
 				best = near;
-				hitInfo = new RaycastHit { point = origin + d * near, distance = near, collider = c };
+				hitInfo = new RaycastHit { point = origin + d * near, collider = c };
 			}
 			return hitInfo.collider != null;
 		}
