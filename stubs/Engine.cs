@@ -100,7 +100,16 @@ namespace UnityEngine
 				if (b.started && IsLive(b)) Call(b, method);
 		}
 
+		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
+
 		internal static MethodInfo Method(Type type, string name, int parameters)
+		{
+			var key = (type, name, parameters);
+			if (!methods.TryGetValue(key, out var found)) methods[key] = found = Lookup(type, name, parameters);
+			return found;
+		}
+
+		static MethodInfo Lookup(Type type, string name, int parameters)
 		{
 			for (; type != null && type != typeof(MonoBehaviour); type = type.BaseType)
 			{
