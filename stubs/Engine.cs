@@ -79,11 +79,7 @@ namespace UnityEngine
 		static void GuiPass()
 		{
 			GUI.drawn.Clear();
-			foreach (var b in Live())
-			{
-				GUI.matrix = Matrix4x4.identity;
-				if (IsLive(b)) Call(b, "OnGUI");
-			}
+			CallAll("OnGUI");
 		}
 
 		public static void Run(float seconds)
@@ -91,13 +87,18 @@ namespace UnityEngine
 			for (int n = (int)Math.Round(seconds / FrameTime); n > 0; n--) Frame();
 		}
 
-		static bool IsLive(MonoBehaviour b) => b.gameObject.activeInHierarchy && objects.Contains(b.gameObject);
+		static bool IsLive(MonoBehaviour b) => b.gameObject.activeInHierarchy;
 		static List<MonoBehaviour> Live() => objects.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(IsLive).ToList();
 
+		// Each started script of an active object, in scene order; GUI.matrix is identity at the start of each.
 		static void CallAll(string method)
 		{
 			foreach (var b in Live())
-				if (b.started && IsLive(b)) Call(b, method);
+				if (b.started && IsLive(b))
+				{
+					GUI.matrix = Matrix4x4.identity;
+					Call(b, method);
+				}
 		}
 
 		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
