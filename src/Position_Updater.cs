@@ -110,8 +110,8 @@ public class Position_Updater : MonoBehaviour
 				tame6 = 0;
 			}
 		}
-		// The selection branch and badge refresh run only while en_tame is set, so places given
-		// after the first second never move the badges.
+		// The car-selection branch runs only while en_tame is set; the badge refresh after it runs
+		// on every Update, so places given later in the race move the badges.
 		if (en_tame) {
 			// Equivalent to tame = tame + Time.deltaTime;
 			tame += Time.deltaTime;
@@ -182,6 +182,7 @@ public class Position_Updater : MonoBehaviour
 				en_tame = false;
 				tame = 0;
 			}
+		}
 			// Equivalent to if(en_cond_1 == true)
 			if (en_cond_1) {
 				// Verify the position of the AI car
@@ -258,7 +259,6 @@ public class Position_Updater : MonoBehaviour
 					posy_5 = 172;
 				}
 			}
-		}
 	}
 	
 	/// <summary>

@@ -141,10 +141,11 @@ public class ModeTests : Game
 	public void J27_places_go_out_in_crossing_order_once_each()
 	{
 		Race("WinterLandCircuit", 1);
-		Do("wait 0.1", "enter FinishLine Cond1RivalCarGL3", "enter FinishLine UserG1", "enter FinishLine Cond1RivalCarGL3", "wait 0.02");
+		Do("wait 12", "enter FinishLine Cond1RivalCarGL3", "enter FinishLine UserG1", "enter FinishLine Cond1RivalCarGL3",
+			"enter FinishLine Cond1RivalCarGL4", "enter FinishLine Cond1RivalCarGL2", "wait 0.02");
 		var places = S<Position_Updater>("FinishLine");
-		Assert.Equal(new[] { 1, 2, 3 }, new[] { places.b3, places.b5, places.a });
-		Assert.Equal(48, GUI.Drawn.First(d => d.what == "knightWhite").rect.y);
-		Assert.Equal(89, GUI.Drawn.First(d => d.what == "razorOrange").rect.y);
+		Assert.Equal(new[] { 1, 2, 3, 4, 0 }, new[] { places.b3, places.b5, places.b4, places.b2, places.a });
+		var badges = GUI.Drawn.Where(d => d.rect.width == 172);
+		Assert.Equal(new[] { 48f, 89, 131, 172 }, new[] { "knightWhite", "razorOrange", "dragonRed", "hawkYellow" }.Select(t => badges.First(d => d.what == t).rect.y));
 	}
 }
