@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The circuit's result (CircuitLaw's finalTouchDown). The first Is_Win or Is_Lose shows the win or
-/// the lose picture with Menu and Restart buttons, as tango's lose panel does; a later result
-/// changes nothing.
+/// the lose picture with Menu and Restart buttons and stops time, as tango's lose panel does; a
+/// later result changes nothing.
 /// </summary>
 [System.Serializable]
 public class FinalTouchDown : MonoBehaviour
@@ -27,10 +27,15 @@ public class FinalTouchDown : MonoBehaviour
 		Buttons_GUI.AutoResize(width, height);
 		if (en_win || en_lose) {
 			GUI.DrawTexture(new Rect(128, 148, 1024, 504), en_win ? youWin : youLose);
-			if (GUI.Button(new Rect(300, 375, 306, 101), string.Empty, menu_butt))
+			Time.timeScale = 0;
+			if (GUI.Button(new Rect(300, 375, 306, 101), string.Empty, menu_butt)) {
+				Time.timeScale = 1;
 				Application.LoadLevel("MainMenu");
-			if (GUI.Button(new Rect(647, 375, 306, 101), string.Empty, restart_butt))
+			}
+			if (GUI.Button(new Rect(647, 375, 306, 101), string.Empty, restart_butt)) {
+				Time.timeScale = 1;
 				Application.LoadLevel(Application.loadedLevel);
+			}
 		}
 	}
 }

@@ -138,13 +138,14 @@ namespace UnityEngine
 			return true;
 		}
 
-		// Trigger and collision calls come from the host, to the scripts of an active object only.
+		// Trigger and collision calls come from the host, to the scripts of an active object only;
+		// none reaches a script while Time.timeScale is 0, since physics does not step then.
 		public static void TriggerEnter(GameObject target, Collider other) => Message(target, "OnTriggerEnter", other);
 		public static void CollisionEnter(GameObject target, Collision collision) => Message(target, "OnCollisionEnter", collision);
 
 		static void Message(GameObject target, string method, object argument)
 		{
-			if (target.activeInHierarchy)
+			if (target.activeInHierarchy && Time.timeScale > 0)
 				foreach (var c in target.components.ToList()) Call(c, method, argument);
 		}
 	}

@@ -103,6 +103,19 @@ public class ModeTests : Game
 	}
 
 	[Fact]
+	public void A_lost_circuit_stops_the_race_so_finishing_later_unlocks_nothing()
+	{
+		Race("WinterLandCircuit", 1);
+		for (int lap = 0; lap < 3; lap++) Do("wait 10.1", "enter FinishLine Cond1RivalCarGL3");
+		for (int lap = 0; lap < 3; lap++) Do("wait 10.1", "enter FinishLine UserG1");
+		Do("wait 0.04");
+		Assert.True(Drawn("youLose") && !Drawn("youWin"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Unlock1"));
+		Assert.Contains("loaded MainMenu", Do("click 450 420", "wait 0.02"));
+		Assert.Equal(1, Time.timeScale);
+	}
+
+	[Fact]
 	public void The_lap_line_counts_each_car_once_per_10_s()
 	{
 		Race("DesertTrackCircuit", 1);
