@@ -98,8 +98,9 @@ public static class Scenes
 			ai.en = true;
 			ai.target = target.transform;
 		}
-		Add<Collider>(Obj("DisableCars", 0, 0.5f, 10)).size = new Vector3(6, 2, 2);
-		Add<DisableCars>(GameObject.Find("DisableCars"));
+		var disableCars = Obj("DisableCars", 0, 0.5f, 10);
+		Add<Collider>(disableCars).size = new Vector3(6, 2, 2);
+		Add<DisableCars>(disableCars);
 		var bgCam1 = Obj("BGCam1", 0, 3, -20);
 		Add<Camera>(bgCam1);
 		var bgCam2 = Off(Obj("BGCam2", 0, 3, 5));
