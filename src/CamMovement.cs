@@ -21,7 +21,7 @@ public class CamMovement : MonoBehaviour
 		if (this.en_left)
 		{
 			// eulerAngles reads back in the 0 to 360 range, and each direction moves only while
-			// the yaw is inside its own limit.
+			// the yaw is inside its own limit; a yaw already under 1 turns the sweep right.
 			if (this.transform.eulerAngles.y >= 1)
 			{
 				var tmp = this.transform.eulerAngles;
@@ -32,6 +32,11 @@ public class CamMovement : MonoBehaviour
 					this.en_right = true;
 					this.en_left  = false;
 				}
+			}
+			else
+			{
+				this.en_right = true;
+				this.en_left  = false;
 			}
 		}
 		else

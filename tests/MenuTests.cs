@@ -118,5 +118,9 @@ public class MenuTests : Game
 		Do("wait 5");
 		float yaw = O("Main Camera").transform.eulerAngles.y;
 		Assert.True(cam.en_left && yaw > 80 && yaw < 100);
+		Do("load MainMenu");
+		O("Main Camera").transform.eulerAngles = Vector3.zero;
+		Do("wait 0.5");
+		Assert.Equal(9.6, O("Main Camera").transform.eulerAngles.y, 1);
 	}
 }
