@@ -71,9 +71,10 @@ public class trig_Tame_Attack : MonoBehaviour {
 		{			
 			GUI.DrawTexture(new Rect(200,144, 624,163), checkPoint);
 			
-			// OnGUI runs more than once per frame, so this adds deltaTime several times and the
-			// banner lasts under two seconds.
-			tame1 += Time.deltaTime;
+			// OnGUI runs more than once per frame, so the banner time is counted on the repaint
+			// pass only and the banner lasts two seconds.
+			if (Event.current.type == EventType.Repaint)
+				tame1 += Time.deltaTime;
 			
 			if(tame1<= 2)
 			{

@@ -69,15 +69,16 @@ namespace UnityEngine
 				if (c.owner.gameObject.activeInHierarchy && !c.Step()) coroutines.Remove(c);
 			CallAll("LateUpdate");
 			// A click is an event of its own, as in Unity: one OnGUI pass for it, then the recorded repaint pass.
-			if (Input.click != null) GuiPass();
+			if (Input.click != null) GuiPass(EventType.MouseDown);
 			Input.click = null;
-			GuiPass();
+			GuiPass(EventType.Repaint);
 			Input.EndFrame();
 			if (pendingLevel != null) LoadNow(pendingLevel.Value);
 		}
 
-		static void GuiPass()
+		static void GuiPass(EventType type)
 		{
+			Event.current.type = type;
 			GUI.drawn.Clear();
 			CallAll("OnGUI");
 		}

@@ -43,6 +43,15 @@ namespace UnityEngine
 		}
 	}
 
+	// The event of the current OnGUI pass: MouseDown for a click's pass, Repaint for the recorded one.
+	public enum EventType { MouseDown, Repaint }
+
+	public class Event
+	{
+		public EventType type;
+		public static Event current { get; } = new Event();
+	}
+
 	public static class GUIUtility
 	{
 		public static void RotateAroundPivot(float angle, Vector2 pivot)

@@ -16,7 +16,9 @@ public class ModeTests : Game
 		Assert.Equal("mat showing green", S<trig_Tame_Attack>("CheckPoint1").mat.ToString());
 		Do("wait 0.02");
 		Assert.True(Drawn("checkPoint") && Drawn("59"));
-		Do("wait 2.1");
+		Do(Enumerable.Repeat("click 640 400", 75).ToArray());
+		Assert.True(Drawn("checkPoint"));
+		Do("wait 0.6");
 		Assert.False(O("CheckPoint1").activeSelf);
 		Do("set Timer tame 0.1", "wait 0.2");
 		Assert.True(Drawn("youLose") && !Drawn("pause_butt") && !Drawn("speedOMeterDial"));
