@@ -30,10 +30,12 @@ public class FinalTouchDown : MonoBehaviour
 			Time.timeScale = 0;
 			if (GUI.Button(new Rect(300, 375, 306, 101), string.Empty, menu_butt)) {
 				Time.timeScale = 1;
+				en_win = en_lose = false;
 				Application.LoadLevel("MainMenu");
 			}
 			if (GUI.Button(new Rect(647, 375, 306, 101), string.Empty, restart_butt)) {
 				Time.timeScale = 1;
+				en_win = en_lose = false;
 				Application.LoadLevel(Application.loadedLevel);
 			}
 		}

@@ -57,9 +57,6 @@ public class mainUI : MonoBehaviour {
 	/// </summary>
 	public void Start () {
 		
-		// The race's game-over panel leaves time stopped; the other scenes restore it at start too.
-		if(Time.timeScale == 0)
-			Time.timeScale = 1;
 		isload1=true;
 		isload2=true;
 		esound=true;

@@ -216,6 +216,7 @@ public class tango : MonoBehaviour {
 			if(GUI.Button(new Rect( 300, (375) ,306, 101), "", menu_butt)){
 				
 				Time.timeScale = 1;
+				en_GameOver = false;
 				
 				Application.LoadLevel("MainMenu");
 				
@@ -223,6 +224,7 @@ public class tango : MonoBehaviour {
 				
 			if(GUI.Button(new Rect( 647, (375) ,306, 101), "", restart_butt)){
 				Time.timeScale = 1;
+				en_GameOver = false;
 				
 				Application.LoadLevel(Application.loadedLevel);
 				

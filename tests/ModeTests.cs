@@ -25,11 +25,13 @@ public class ModeTests : Game
 		Assert.Equal(1, S<AdService>("uad").asked);
 		Assert.False(O("ProgressBar").activeSelf);
 		Assert.Equal(0, Time.timeScale);
-		Assert.Contains("loaded WinterLandTimeAttack", Do("click 800 420", "wait 0.02"));
+		Assert.Contains("loaded WinterLandTimeAttack", Do("click 800 420"));
 		Assert.Equal(1, Time.timeScale);
 		Do("set Timer tame 0.1", "set Timer en_start_game true", "wait 0.1");
-		Assert.Contains("loaded MainMenu", Do("click 450 420", "wait 0.02"));
+		Assert.Contains("loaded MainMenu", Do("click 450 420"));
 		Assert.Equal(1, Time.timeScale);
+		Do("wait 0.5");
+		Assert.True(S<mainUI>("mainUI").xExtreme > -403);
 	}
 
 	[Fact]
