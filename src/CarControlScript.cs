@@ -380,12 +380,12 @@ public class CarControlScript : MonoBehaviour
 			path3 = (Transform)path [currentPathObj + 1];
 		}
 
-		// A car moving at 2 m/s or more that has not been flagged leaves without touching
-		// respawnCounter. The counter is only cleared after a respawn or at race start, so
-		// separate slow spells add up toward respawnWait.
+		// A car moving at 2 m/s or more that has not been flagged clears respawnCounter and
+		// leaves, so only one unbroken slow spell counts toward respawnWait.
 		if (rigidbody.velocity.magnitude >= 2 && !resFollow) {
 			if(transform.eulerAngles.z != 179)
 			{
+				respawnCounter = 0;
 				return;
 			}
 		}
@@ -421,7 +421,8 @@ public class CarControlScript : MonoBehaviour
 		Sensors ();
 		if(!touched){
 			if (Input.GetKey ("left shift")  && isReady) {
-				audio.PlayOneShot (activateSound, 1);
+				if (!boostFlame1.activeSelf)
+					audio.PlayOneShot (activateSound, 1);
 				boostFlame1.SetActive(true);boostFlame2.SetActive(true);
 				gameObject.rigidbody.AddForce (transform.forward * boostSpeed, ForceMode.Acceleration);
 				progress.en_pressed1 = true;
@@ -447,7 +448,8 @@ public class CarControlScript : MonoBehaviour
 
 			if(touched){
 			if (Fire_Btn3  && isReady) {
-				audio.PlayOneShot (activateSound, 1);
+				if (!boostFlame1.activeSelf)
+					audio.PlayOneShot (activateSound, 1);
 				boostFlame1.SetActive(true);boostFlame2.SetActive(true);
 				gameObject.rigidbody.AddForce (transform.forward * boostSpeed, ForceMode.Acceleration);
 				progress.en_pressed1 = true;

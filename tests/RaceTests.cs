@@ -105,6 +105,7 @@ public class RaceTests : Game
 		Started();
 		int forces = Car.rigidbody.forces.Count;
 		Do("hold left shift", "wait 0.5");
+		Assert.Single(Car.audio.played);
 		var bar = S<CircularProgress_js>("ProgressBar");
 		Assert.True(Car.boostFlame1.activeSelf && Car.boostFlame2.activeSelf);
 		Assert.Contains(Car.rigidbody.forces.Skip(forces), f => f.z == 1000);
@@ -178,6 +179,8 @@ public class RaceTests : Game
 		Do("wait 1.2");
 		Assert.Equal(0, Vector3.Distance(O("WP7").transform.position, Car.transform.position), 3);
 		Assert.Equal(45, Car.transform.eulerAngles.y, 1);
+		Do("set UserG1 position 10,0.5,0", "wait 0.8", "set UserG1 Rigidbody.velocity 0,0,10", "wait 0.2", "set UserG1 Rigidbody.velocity 0,0,0", "wait 1.1");
+		Assert.Equal(new Vector3(10, 0.5f, 0), Car.transform.position);
 	}
 
 	[Fact]
