@@ -190,8 +190,8 @@ public class CircuitLaw1_1 : MonoBehaviour
             AI3 = (((AICarScriptRivalGL3)this.rival3.GetComponent(typeof(AICarScriptRivalGL3)))).currentPathObj + this.lapAI3;
         }
         user_init = (((CarControlScript)this.user.GetComponent(typeof(CarControlScript)))).currentPathObj + this.lapUser;
-        // Ranks the player by how many of the three rivals have less progress. Ties and some
-        // orderings match no branch, and user_pos then keeps its last value.
+        // Ranks the player by how many of the three rivals have less progress. A tie matches no
+        // branch, and user_pos then keeps its last value.
         if (this.en_cond_1)
         {
             if (this.user_init > this.AI2 && this.user_init > this.AI3 && this.user_init > this.AI4)
@@ -233,6 +233,13 @@ public class CircuitLaw1_1 : MonoBehaviour
                                     if (this.user_init < this.AI2 && this.user_init < this.AI3 && this.user_init > this.AI4)
                                     {
                                         this.user_pos = 3;
+                                    }
+                                    else
+                                    {
+                                        if (this.user_init < this.AI2 && this.user_init > this.AI3 && this.user_init < this.AI4)
+                                        {
+                                            this.user_pos = 3;
+                                        }
                                     }
                                 }
                             }
@@ -283,6 +290,13 @@ public class CircuitLaw1_1 : MonoBehaviour
                                     {
                                         this.user_pos = 3;
                                     }
+                                    else
+                                    {
+                                        if (this.user_init < this.AI1 && this.user_init > this.AI3 && this.user_init < this.AI4)
+                                        {
+                                            this.user_pos = 3;
+                                        }
+                                    }
                                 }
                             }
                         }
@@ -332,6 +346,13 @@ public class CircuitLaw1_1 : MonoBehaviour
                                     {
                                         this.user_pos = 3;
                                     }
+                                    else
+                                    {
+                                        if (this.user_init < this.AI1 && this.user_init > this.AI2 && this.user_init < this.AI4)
+                                        {
+                                            this.user_pos = 3;
+                                        }
+                                    }
                                 }
                             }
                         }
@@ -380,6 +401,13 @@ public class CircuitLaw1_1 : MonoBehaviour
                                     if (this.user_init < this.AI1 && this.user_init < this.AI2 && this.user_init > this.AI3)
                                     {
                                         this.user_pos = 3;
+                                    }
+                                    else
+                                    {
+                                        if (this.user_init < this.AI1 && this.user_init > this.AI2 && this.user_init < this.AI3)
+                                        {
+                                            this.user_pos = 3;
+                                        }
                                     }
                                 }
                             }

@@ -184,8 +184,8 @@ public class CircuitLaw1_2 : MonoBehaviour
             AI3 = (((AICarScriptRivalGL3)this.rival3.GetComponent(typeof(AICarScriptRivalGL3)))).currentPathObj + this.lapAI3;
         }
         user_init = (((CarControlScript)this.user.GetComponent(typeof(CarControlScript)))).currentPathObj + this.lapUser;
-        // Ranks the player by how many of the three rivals have less progress. Ties and some
-        // orderings match no branch, and user_pos then keeps its last value.
+        // Ranks the player by how many of the three rivals have less progress. A tie matches no
+        // branch, and user_pos then keeps its last value.
         if (this.en_cond_1)
         {
             if (this.user_init > this.AI2 && this.user_init > this.AI3 && this.user_init > this.AI4)
@@ -227,6 +227,13 @@ public class CircuitLaw1_2 : MonoBehaviour
                                     if (this.user_init < this.AI2 && this.user_init < this.AI3 && this.user_init > this.AI4)
                                     {
                                         this.user_pos = 3;
+                                    }
+                                    else
+                                    {
+                                        if (this.user_init < this.AI2 && this.user_init > this.AI3 && this.user_init < this.AI4)
+                                        {
+                                            this.user_pos = 3;
+                                        }
                                     }
                                 }
                             }
@@ -277,6 +284,13 @@ public class CircuitLaw1_2 : MonoBehaviour
                                     {
                                         this.user_pos = 3;
                                     }
+                                    else
+                                    {
+                                        if (this.user_init < this.AI1 && this.user_init > this.AI3 && this.user_init < this.AI4)
+                                        {
+                                            this.user_pos = 3;
+                                        }
+                                    }
                                 }
                             }
                         }
@@ -326,6 +340,13 @@ public class CircuitLaw1_2 : MonoBehaviour
                                     {
                                         this.user_pos = 3;
                                     }
+                                    else
+                                    {
+                                        if (this.user_init < this.AI1 && this.user_init > this.AI2 && this.user_init < this.AI4)
+                                        {
+                                            this.user_pos = 3;
+                                        }
+                                    }
                                 }
                             }
                         }
@@ -374,6 +395,13 @@ public class CircuitLaw1_2 : MonoBehaviour
                                     if (this.user_init < this.AI1 && this.user_init < this.AI2 && this.user_init > this.AI3)
                                     {
                                         this.user_pos = 3;
+                                    }
+                                    else
+                                    {
+                                        if (this.user_init < this.AI1 && this.user_init > this.AI2 && this.user_init < this.AI3)
+                                        {
+                                            this.user_pos = 3;
+                                        }
                                     }
                                 }
                             }

@@ -197,8 +197,8 @@ public class SprintLaw : MonoBehaviour
 
 
         // All tests use strict comparisons, so any tie between two path indexes matches no branch
-        // and the previous frame's layout stays. The four blocks are separate ifs, so when more
-        // than one matches, the later one wins.
+        // and the previous frame's layout stays. The four blocks are separate ifs, one for each car
+        // in the lead.
         if (AI1 > AI2 && AI1 > AI3)
         {
             if (AI2 > AI3 && AI2 > user_init)
@@ -218,9 +218,9 @@ public class SprintLaw : MonoBehaviour
                     if (AI3 < user_init)
                     {
                         pos_y1 = 48;
-                        pos_y2 = 172;
-                        pos_y3 = 131;
-                        pos_y4 = 89;
+                        pos_y2 = 89;
+                        pos_y3 = 172;
+                        pos_y4 = 131;
                     }
                 }
             }
@@ -242,9 +242,9 @@ public class SprintLaw : MonoBehaviour
                         if (AI3 > user_init)
                         {
                             pos_y1 = 48;
-                            pos_y2 = 89;
-                            pos_y3 = 131;
-                            pos_y4 = 172;
+                            pos_y2 = 172;
+                            pos_y3 = 89;
+                            pos_y4 = 131;
                         }
                     }
                 }
@@ -268,10 +268,10 @@ public class SprintLaw : MonoBehaviour
                 {
                     if (AI3 < user_init)
                     {
-                        pos_y1 = 172;
+                        pos_y1 = 89;
                         pos_y2 = 48;
-                        pos_y3 = 131;
-                        pos_y4 = 89;
+                        pos_y3 = 172;
+                        pos_y4 = 131;
                     }
                 }
             }
@@ -292,10 +292,10 @@ public class SprintLaw : MonoBehaviour
                     {
                         if (AI3 > user_init)
                         {
-                            pos_y1 = 89;
+                            pos_y1 = 172;
                             pos_y2 = 48;
-                            pos_y3 = 131;
-                            pos_y4 = 172;
+                            pos_y3 = 89;
+                            pos_y4 = 131;
                         }
                     }
                 }
@@ -320,10 +320,10 @@ public class SprintLaw : MonoBehaviour
                 {
                     if (AI2 < user_init)
                     {
-                        pos_y1 = 172;
-                        pos_y2 = 131;
+                        pos_y1 = 89;
+                        pos_y2 = 172;
                         pos_y3 = 48;
-                        pos_y4 = 89;
+                        pos_y4 = 131;
                     }
                 }
             }
@@ -344,10 +344,10 @@ public class SprintLaw : MonoBehaviour
                     {
                         if (AI2 > user_init)
                         {
-                            pos_y1 = 89;
-                            pos_y2 = 131;
+                            pos_y1 = 172;
+                            pos_y2 = 89;
                             pos_y3 = 48;
-                            pos_y4 = 172;
+                            pos_y4 = 131;
                         }
                     }
                 }
@@ -355,8 +355,8 @@ public class SprintLaw : MonoBehaviour
         }
 
 
-        // This block runs last, so its layout replaces any layout chosen above in the same frame.
-        if (user_init > AI1 && user_init > AI2)
+        // The player leads in this block.
+        if (user_init > AI1 && user_init > AI2 && user_init > AI3)
         {
             if (AI1 > AI2 && AI1 > AI3)
             {
@@ -372,9 +372,9 @@ public class SprintLaw : MonoBehaviour
                 {
                     if (AI2 < AI3)
                     {
-                        pos_y1 = 172;
-                        pos_y2 = 131;
-                        pos_y3 = 89;
+                        pos_y1 = 89;
+                        pos_y2 = 172;
+                        pos_y3 = 131;
                         pos_y4 = 48;
                     }
                 }
@@ -396,9 +396,9 @@ public class SprintLaw : MonoBehaviour
                     {
                         if (AI2 > AI3)
                         {
-                            pos_y1 = 89;
-                            pos_y2 = 131;
-                            pos_y3 = 172;
+                            pos_y1 = 172;
+                            pos_y2 = 89;
+                            pos_y3 = 131;
                             pos_y4 = 48;
                         }
                     }

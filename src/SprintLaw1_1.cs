@@ -230,6 +230,9 @@ public class SprintLaw1_1 : MonoBehaviour
             else
             if (user_init < AI2 && user_init < AI3 && user_init > AI4)
                 user_pos = 3;
+            else
+            if (user_init < AI2 && user_init > AI3 && user_init < AI4)
+                user_pos = 3;
         }
 
 
@@ -256,6 +259,9 @@ public class SprintLaw1_1 : MonoBehaviour
             else
             if (user_init < AI1 && user_init < AI3 && user_init > AI4)
                 user_pos = 3;
+            else
+            if (user_init < AI1 && user_init > AI3 && user_init < AI4)
+                user_pos = 3;
         }
 
         if (en_cond_3)
@@ -279,6 +285,9 @@ public class SprintLaw1_1 : MonoBehaviour
                 user_pos = 2;
             else
             if (user_init < AI1 && user_init < AI2 && user_init > AI4)
+                user_pos = 3;
+            else
+            if (user_init < AI1 && user_init > AI2 && user_init < AI4)
                 user_pos = 3;
         }
 
@@ -304,6 +313,9 @@ public class SprintLaw1_1 : MonoBehaviour
                 user_pos = 2;
             else
             if (user_init < AI1 && user_init < AI2 && user_init > AI3)
+                user_pos = 3;
+            else
+            if (user_init < AI1 && user_init > AI2 && user_init < AI3)
                 user_pos = 3;
         }
     }

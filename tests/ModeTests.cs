@@ -54,6 +54,27 @@ public class ModeTests : Game
 		Assert.Equal(new[] { 48f, 89, 131, 172 }, new[] { "razorOrange", "hawkYellow", "knightWhite", "dragonRed" }.Select(t => At(t).y));
 		Do("set UserG1 CarControlScript.currentPathObj 0", "wait 0.02");
 		Assert.Equal(172, At("razorOrange").y);
+		// Progress of rivals 2, 3, 4 and the player; each badge goes to the row of its place.
+		foreach (var order in new[] { new[] { 9, 7, 2, 5 }, new[] { 9, 2, 7, 5 }, new[] { 7, 9, 2, 5 }, new[] { 2, 9, 7, 5 }, new[] { 7, 2, 9, 5 },
+			new[] { 2, 7, 9, 5 }, new[] { 7, 2, 5, 9 }, new[] { 2, 7, 5, 9 }, new[] { 2, 5, 9, 7 } })
+		{
+			Do("set Cond1RivalCarGL2 AICarScriptRivalGL2.currentPathObj " + order[0], "set Cond1RivalCarGL3 AICarScriptRivalGL3.currentPathObj " + order[1],
+				"set Cond1RivalCarGL4 AICarScriptRivalGL4.currentPathObj " + order[2], "set UserG1 CarControlScript.currentPathObj " + order[3], "wait 0.02");
+			Assert.Equal(order.Select(p => new[] { 48f, 89, 131, 172 }[order.Count(q => q > p)]), new[] { "hawkYellow", "knightWhite", "dragonRed", "razorOrange" }.Select(t => At(t).y));
+		}
+	}
+
+	// With each car, the player behind the first and third compared rivals and ahead of the second shows place 3.
+	void ThirdPlaceWithEachCar(string scene)
+	{
+		for (int car = 1; car <= 4; car++)
+		{
+			Race(scene, car);
+			var rivals = Enumerable.Range(1, 4).Where(m => m != car).ToArray();
+			for (int k = 0; k < 3; k++) Do($"set Cond{car}RivalCarGL{rivals[k]} AICarScriptRivalGL{rivals[k]}.currentPathObj {new[] { 9, 2, 7 }[k]}");
+			Do($"set UserG{car} CarControlScript.currentPathObj 5", "wait 10.1");
+			Assert.True(Drawn("3") && Drawn("/4"), scene + " car " + car);
+		}
 	}
 
 	[Fact]
@@ -66,6 +87,7 @@ public class ModeTests : Game
 		Assert.True(Drawn("2") && Drawn("/4") && Drawn("hawkYellow"));
 		Do("send SprintBoard isTextureFalse", "wait 0.02");
 		Assert.False(Drawn("/4"));
+		ThirdPlaceWithEachCar("DesertTrackSprint");
 	}
 
 	[Fact]
@@ -104,6 +126,8 @@ public class ModeTests : Game
 		Assert.True(Drawn("youWin"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Unlock1"));
 		Assert.Contains("loaded MainMenu", Do("click 450 420"));
+		ThirdPlaceWithEachCar("WinterLandCircuit");
+		ThirdPlaceWithEachCar("DesertTrackCircuit");
 	}
 
 	[Fact]
