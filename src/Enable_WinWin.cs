@@ -53,6 +53,10 @@ public class Enable_WinWin : MonoBehaviour
 			en1 = true;
 			col = false;
 		}
+		if (other.tag == "AI2" && col == true) {
+			en1 = true;
+			col = false;
+		}
 		if (other.tag == "AI3" && col == true) {
 			en1 = true;
 			col = false;

@@ -8,6 +8,7 @@ public class SprintEnd : MonoBehaviour
 {
 	// Indicates the bool variables
 	bool en_orange;
+	bool en_yellow;
 	bool en_white;
 	bool en_red;
 	bool en_user;
@@ -22,6 +23,7 @@ public class SprintEnd : MonoBehaviour
 	public GUIStyle win_butt2;
 	public GUIStyle win_butt3;
 	public GUIStyle win_butt4;
+	public GUIStyle win_butt5;
 	
 	
 	void  Start (){
@@ -38,6 +40,11 @@ public class SprintEnd : MonoBehaviour
 			en_send_reduct = true;
 			col = false;
 		}
+		if (other.tag == "AI2" && col == true) {
+			en_yellow = true;
+			en_send_reduct = true;
+			col = false;
+		}
 		if (other.tag == "AI3" && col == true) {
 			en_white = true;
 			en_send_reduct = true;
@@ -48,7 +55,6 @@ public class SprintEnd : MonoBehaviour
 			en_send_reduct = true;
 			col = false;
 		}
-		// AI2 has no case, so that car crossing first names no winner and leaves the line open.
 		if (other.tag == "Player" && col == true) {
 			en_user = true;
 			en_send_reduct = true;
@@ -60,6 +66,9 @@ public class SprintEnd : MonoBehaviour
 		// Display custom style win label
 		if (en_orange) {
 			GUI.Label(new Rect(300, 400, 100, 100), "AI_Orange Win",win_butt1);
+		}
+		if (en_yellow) {
+			GUI.Label(new Rect(300, 400, 100, 100), "AI_Yellow Win",win_butt5);
 		}
 		if (en_white) {
 			GUI.Label(new Rect(300, 400, 100, 100), "AI_White Win",win_butt2);

@@ -101,13 +101,16 @@ public class ModeTests : Game
 	}
 
 	[Fact]
-	public void A_player_first_across_wins_and_an_ai2_first_leaves_the_line_open()
+	public void A_player_or_an_ai2_first_across_wins_and_closes_the_line()
 	{
 		Race("WinterLandSprint", 4);
 		Do("wait 0.1", "enter FinishLine Cond4RivalCarGL2", "wait 0.02");
-		Assert.False(Drawn("AI_Orange Win") || O("Win1").activeSelf || O("Finishing1").activeSelf);
-		Assert.True(O("Finishing").activeSelf);
+		Assert.True(Drawn("AI_Yellow Win") && O("Win1").activeSelf && O("Finishing").activeSelf);
+		Assert.False(O("Finishing1").activeSelf);
 		Do("enter FinishLine UserG4", "enter FinishLine Cond4RivalCarGL1", "wait 0.02");
+		Assert.False(Drawn("User Win") || Drawn("AI_Orange Win"));
+		Race("WinterLandSprint", 4);
+		Do("wait 0.1", "enter FinishLine UserG4", "enter FinishLine Cond4RivalCarGL1", "wait 0.02");
 		Assert.True(Drawn("User Win") && !Drawn("AI_Orange Win") && O("Finishing1").activeSelf);
 	}
 
