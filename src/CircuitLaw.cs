@@ -128,7 +128,7 @@ public class CircuitLaw : MonoBehaviour
 				this.User_Texture  = this.dragonRed;
 				this.pos_y1     = 89;
 				this.pos_y2     = 48;
-				this.pos_y4     = 131;
+				this.pos_y3     = 131;
 				this.pos_y5     = 172;
 				this.rival1     = GameObject.Find("Cond4RivalCarGL1");
 				this.rival2     = GameObject.Find("Cond4RivalCarGL2");

@@ -179,6 +179,9 @@ public class ModeTests : Game
 		Do("wait 0.04", "send FinalTouchDown Is_Win", "wait 0.02");
 		Assert.True(Drawn("youLose") && !Drawn("youWin"));
 		Assert.Contains("loaded GreenLand Circuit", Do("click 800 420"));
+		Race("GreenLand Circuit", 4);
+		Do("wait 0.02");
+		Assert.Equal(131, At("knightWhite").y);
 	}
 
 	[Fact]
