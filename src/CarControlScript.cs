@@ -859,7 +859,7 @@ public class CarControlScript : MonoBehaviour
 		// Within a band the pitch runs from 1 to 2. For example, a band 0–40 at speed 20 gives
 		// 1.5. gearRatio needs at least one entry.
 		float k = (currentSpeed - j)/ (h - j) + 1;
-		audio.pitch = (k);
+		audio.pitch = k;
 	}
 
 	public virtual void  OnCollisionEnter ( Collision other  ){

@@ -148,35 +148,35 @@ public class CircuitLaw : MonoBehaviour
 		if (this.en_cond_1)
 		{
 			// Scores are recomputed every frame, before the ranking below reads them.
-			this.AI2  =  ((AICarScriptRivalGL2) this.rival2.GetComponent(typeof(AICarScriptRivalGL2))).currentPathObj +  this.lapAI2;
-			this.AI3  =  ((AICarScriptRivalGL3) this.rival3.GetComponent(typeof(AICarScriptRivalGL3))).currentPathObj +  this.lapAI3;
-			this.AI4  =  ((AICarScriptRivalGL4) this.rival4.GetComponent(typeof(AICarScriptRivalGL4))).currentPathObj +  this.lapAI4;
+			this.AI2  =  this.rival2.GetComponent<AICarScriptRivalGL2>().currentPathObj +  this.lapAI2;
+			this.AI3  =  this.rival3.GetComponent<AICarScriptRivalGL3>().currentPathObj +  this.lapAI3;
+			this.AI4  =  this.rival4.GetComponent<AICarScriptRivalGL4>().currentPathObj +  this.lapAI4;
 		}
 
 		if (this.en_cond_2)
 		{
-			this.AI1 =  ((AICarScriptRivalGL1) this.rival1.GetComponent(typeof(AICarScriptRivalGL1))).currentPathObj +  this.lapAI1;
-			this.AI3  =  ((AICarScriptRivalGL3) this.rival3.GetComponent(typeof(AICarScriptRivalGL3))).currentPathObj +  this.lapAI3;
-			this.AI4  =  ((AICarScriptRivalGL4) this.rival4.GetComponent(typeof(AICarScriptRivalGL4))).currentPathObj +  this.lapAI4;
+			this.AI1 =  this.rival1.GetComponent<AICarScriptRivalGL1>().currentPathObj +  this.lapAI1;
+			this.AI3  =  this.rival3.GetComponent<AICarScriptRivalGL3>().currentPathObj +  this.lapAI3;
+			this.AI4  =  this.rival4.GetComponent<AICarScriptRivalGL4>().currentPathObj +  this.lapAI4;
 		}
 
 		if (this.en_cond_3)
 		{
-			this.AI1 =  ((AICarScriptRivalGL1) this.rival1.GetComponent(typeof(AICarScriptRivalGL1))).currentPathObj +  this.lapAI1;
-			this.AI2  =  ((AICarScriptRivalGL2) this.rival2.GetComponent(typeof(AICarScriptRivalGL2))).currentPathObj +  this.lapAI2;
-			this.AI4  =  ((AICarScriptRivalGL4) this.rival4.GetComponent(typeof(AICarScriptRivalGL4))).currentPathObj +  this.lapAI4;
+			this.AI1 =  this.rival1.GetComponent<AICarScriptRivalGL1>().currentPathObj +  this.lapAI1;
+			this.AI2  =  this.rival2.GetComponent<AICarScriptRivalGL2>().currentPathObj +  this.lapAI2;
+			this.AI4  =  this.rival4.GetComponent<AICarScriptRivalGL4>().currentPathObj +  this.lapAI4;
 		}
 
 		if (this.en_cond_4)
 		{
-			this.AI1 =  ((AICarScriptRivalGL1) this.rival1.GetComponent(typeof(AICarScriptRivalGL1))).currentPathObj +  this.lapAI1;
-			this.AI2 =  ((AICarScriptRivalGL2) this.rival2.GetComponent(typeof(AICarScriptRivalGL2))).currentPathObj +  this.lapAI2;
-			this.AI3 =  ((AICarScriptRivalGL3) this.rival3.GetComponent(typeof(AICarScriptRivalGL3))).currentPathObj +  this.lapAI3;
+			this.AI1 =  this.rival1.GetComponent<AICarScriptRivalGL1>().currentPathObj +  this.lapAI1;
+			this.AI2 =  this.rival2.GetComponent<AICarScriptRivalGL2>().currentPathObj +  this.lapAI2;
+			this.AI3 =  this.rival3.GetComponent<AICarScriptRivalGL3>().currentPathObj +  this.lapAI3;
 		}
 		// Example: a car on path index 12 of its second lap scores 12 + 180 = 192, ahead of one on
 		// index 170 of its first lap. This ordering holds only while currentPathObj stays below
 		// 180.
-		this.user_init = ((CarControlScript) this.user.GetComponent(typeof(CarControlScript))).currentPathObj +  this.lapUser;
+		this.user_init = this.user.GetComponent<CarControlScript>().currentPathObj +  this.lapUser;
 
 		/* Condition to show the car in first position */
 		if (this.en_cond_1)

@@ -77,7 +77,7 @@ public class CircuitLaw1_2 : MonoBehaviour
         // stays zero and no timer here ever advances.
         if (Time.timeScale == 0)
         {
-            Time.timeScale = ((float)1);
+            Time.timeScale = 1;
         }
         this.i = 1;
         this.i1 = 1;
@@ -161,29 +161,29 @@ public class CircuitLaw1_2 : MonoBehaviour
         // second lap gives 192. This assumes a lap has fewer than 180 nodes.
         if (this.en_cond_1)
         {
-            AI2 = (((AICarScriptRivalGL2)this.rival2.GetComponent(typeof(AICarScriptRivalGL2)))).currentPathObj + this.lapAI2;
-            AI3 = (((AICarScriptRivalGL3)this.rival3.GetComponent(typeof(AICarScriptRivalGL3)))).currentPathObj + this.lapAI3;
-            AI4 = (((AICarScriptRivalGL4)this.rival4.GetComponent(typeof(AICarScriptRivalGL4)))).currentPathObj + this.lapAI4;
+            AI2 = this.rival2.GetComponent<AICarScriptRivalGL2>().currentPathObj + this.lapAI2;
+            AI3 = this.rival3.GetComponent<AICarScriptRivalGL3>().currentPathObj + this.lapAI3;
+            AI4 = this.rival4.GetComponent<AICarScriptRivalGL4>().currentPathObj + this.lapAI4;
         }
         if (this.en_cond_2)
         {
-            AI1 = (((AICarScriptRivalGL1)this.rival1.GetComponent(typeof(AICarScriptRivalGL1)))).currentPathObj + this.lapAI1;
-            AI3 = (((AICarScriptRivalGL3)this.rival3.GetComponent(typeof(AICarScriptRivalGL3)))).currentPathObj + this.lapAI3;
-            AI4 = (((AICarScriptRivalGL4)this.rival4.GetComponent(typeof(AICarScriptRivalGL4)))).currentPathObj + this.lapAI4;
+            AI1 = this.rival1.GetComponent<AICarScriptRivalGL1>().currentPathObj + this.lapAI1;
+            AI3 = this.rival3.GetComponent<AICarScriptRivalGL3>().currentPathObj + this.lapAI3;
+            AI4 = this.rival4.GetComponent<AICarScriptRivalGL4>().currentPathObj + this.lapAI4;
         }
         if (this.en_cond_3)
         {
-            AI1 = (((AICarScriptRivalGL1)this.rival1.GetComponent(typeof(AICarScriptRivalGL1)))).currentPathObj + this.lapAI1;
-            AI2 = (((AICarScriptRivalGL2)this.rival2.GetComponent(typeof(AICarScriptRivalGL2)))).currentPathObj + this.lapAI2;
-            AI4 = (((AICarScriptRivalGL4)this.rival4.GetComponent(typeof(AICarScriptRivalGL4)))).currentPathObj + this.lapAI4;
+            AI1 = this.rival1.GetComponent<AICarScriptRivalGL1>().currentPathObj + this.lapAI1;
+            AI2 = this.rival2.GetComponent<AICarScriptRivalGL2>().currentPathObj + this.lapAI2;
+            AI4 = this.rival4.GetComponent<AICarScriptRivalGL4>().currentPathObj + this.lapAI4;
         }
         if (this.en_cond_4)
         {
-            AI1 = (((AICarScriptRivalGL1)this.rival1.GetComponent(typeof(AICarScriptRivalGL1)))).currentPathObj + this.lapAI1;
-            AI2 = (((AICarScriptRivalGL2)this.rival2.GetComponent(typeof(AICarScriptRivalGL2)))).currentPathObj + this.lapAI2;
-            AI3 = (((AICarScriptRivalGL3)this.rival3.GetComponent(typeof(AICarScriptRivalGL3)))).currentPathObj + this.lapAI3;
+            AI1 = this.rival1.GetComponent<AICarScriptRivalGL1>().currentPathObj + this.lapAI1;
+            AI2 = this.rival2.GetComponent<AICarScriptRivalGL2>().currentPathObj + this.lapAI2;
+            AI3 = this.rival3.GetComponent<AICarScriptRivalGL3>().currentPathObj + this.lapAI3;
         }
-        user_init = (((CarControlScript)this.user.GetComponent(typeof(CarControlScript)))).currentPathObj + this.lapUser;
+        user_init = this.user.GetComponent<CarControlScript>().currentPathObj + this.lapUser;
         // Ranks the player by how many of the three rivals have less progress. A tie matches no
         // branch, and user_pos then keeps its last value.
         if (this.en_cond_1)
@@ -446,32 +446,32 @@ public class CircuitLaw1_2 : MonoBehaviour
         AutoResize(this.width, this.height);
         if (this.en_tame_gui2 && this.isTexture)
         {
-            GUI.DrawTexture(new Rect(990, 43, ((int)((296) * 1f)), ((int)((80) * 1f))), this.LapCheck);
-            GUI.Label(new Rect(1177, 52, ((int)((296) * 1f)), ((int)((80) * 1f))), UnityBuiltins.ToString(this.i), this.LapCheck_Style);
-            GUI.Label(new Rect(1205, 52, ((int)((296) * 1f)), ((int)((80) * 1f))), "" + "/3", this.Label_String2);
+            GUI.DrawTexture(new Rect(990, 43, 296, 80), this.LapCheck);
+            GUI.Label(new Rect(1177, 52, 296, 80), this.i.ToString(), this.LapCheck_Style);
+            GUI.Label(new Rect(1205, 52, 296, 80), "/3", this.Label_String2);
             if (this.en_cond_1)
             {
-                GUI.DrawTexture(new Rect(0, 48, ((int)((265) * 1f)), ((int)((57) * 1f))), this.User_Texture);
-                GUI.Label(new Rect(270, 48, ((int)((50) * 1f)), ((int)((50) * 1f))), UnityBuiltins.ToString(this.user_pos), this.Label_String);
-                GUI.Label(new Rect(298, 48, ((int)((50) * 1f)), ((int)((50) * 1f))), "" + "/4", this.Label_String);
+                GUI.DrawTexture(new Rect(0, 48, 265, 57), this.User_Texture);
+                GUI.Label(new Rect(270, 48, 50, 50), this.user_pos.ToString(), this.Label_String);
+                GUI.Label(new Rect(298, 48, 50, 50), "/4", this.Label_String);
             }
             if (this.en_cond_2)
             {
-                GUI.DrawTexture(new Rect(0, 48, ((int)((265) * 1f)), ((int)((57) * 1f))), this.User_Texture);
-                GUI.Label(new Rect(270, 48, ((int)((50) * 1f)), ((int)((50) * 1f))), UnityBuiltins.ToString(this.user_pos), this.Label_String);
-                GUI.Label(new Rect(298, 48, ((int)((50) * 1f)), ((int)((50) * 1f))), "" + "/4", this.Label_String);
+                GUI.DrawTexture(new Rect(0, 48, 265, 57), this.User_Texture);
+                GUI.Label(new Rect(270, 48, 50, 50), this.user_pos.ToString(), this.Label_String);
+                GUI.Label(new Rect(298, 48, 50, 50), "/4", this.Label_String);
             }
             if (this.en_cond_3)
             {
-                GUI.DrawTexture(new Rect(0, 48, ((int)((265) * 1f)), ((int)((57) * 1f))), this.User_Texture);
-                GUI.Label(new Rect(270, 48, ((int)((50) * 1f)), ((int)((50) * 1f))), UnityBuiltins.ToString(this.user_pos), this.Label_String);
-                GUI.Label(new Rect(298, 48, ((int)((50) * 1f)), ((int)((50) * 1f))), "" + "/4", this.Label_String);
+                GUI.DrawTexture(new Rect(0, 48, 265, 57), this.User_Texture);
+                GUI.Label(new Rect(270, 48, 50, 50), this.user_pos.ToString(), this.Label_String);
+                GUI.Label(new Rect(298, 48, 50, 50), "/4", this.Label_String);
             }
             if (this.en_cond_4)
             {
-                GUI.DrawTexture(new Rect(0, 48, ((int)((265) * 1f)), ((int)((57) * 1f))), this.User_Texture);
-                GUI.Label(new Rect(270, 48, ((int)((50) * 1f)), ((int)((50) * 1f))), UnityBuiltins.ToString(this.user_pos), this.Label_String);
-                GUI.Label(new Rect(298, 48, ((int)((50) * 1f)), ((int)((50) * 1f))), "" + "/4", this.Label_String);
+                GUI.DrawTexture(new Rect(0, 48, 265, 57), this.User_Texture);
+                GUI.Label(new Rect(270, 48, 50, 50), this.user_pos.ToString(), this.Label_String);
+                GUI.Label(new Rect(298, 48, 50, 50), "/4", this.Label_String);
             }
         }
     }
@@ -481,7 +481,7 @@ public class CircuitLaw1_2 : MonoBehaviour
     /// </summary>
     public static void AutoResize(int screenWidth, int screenHeight)
     {
-        Vector2 resizeRatio = new Vector2(((float)Screen.width) / UnityBuiltins.parseFloat(screenWidth), ((float)Screen.height) / UnityBuiltins.parseFloat(screenHeight));
+        Vector2 resizeRatio = new Vector2(Screen.width / UnityBuiltins.parseFloat(screenWidth), Screen.height / UnityBuiltins.parseFloat(screenHeight));
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(resizeRatio.x, resizeRatio.y, 1));
     }
 

@@ -126,13 +126,13 @@ public class IncreamentalLap : MonoBehaviour
         AutoResize(this.width, this.height);
         if (this.en_LapCom)
         {
-            GUI.DrawTexture(new Rect(500, 124, ((int)((366) * 1f)), ((int)((73) * 1f))), this.LapComp);
+            GUI.DrawTexture(new Rect(500, 124, 366, 73), this.LapComp);
         }
     }
 
     public static void AutoResize(int screenWidth, int screenHeight)
     {
-        Vector2 resizeRatio = new Vector2(((float)Screen.width) / UnityBuiltins.parseFloat(screenWidth), ((float)Screen.height) / UnityBuiltins.parseFloat(screenHeight));
+        Vector2 resizeRatio = new Vector2(Screen.width / UnityBuiltins.parseFloat(screenWidth), Screen.height / UnityBuiltins.parseFloat(screenHeight));
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(resizeRatio.x, resizeRatio.y, 1));
     }
 

@@ -27,24 +27,24 @@ public class WinWinSituation1 : MonoBehaviour
 			tame = tame + Time.deltaTime;
 			// Verify the car select in option menu
 			if (PlayerPrefs.GetInt("CarSelection") == 1){
-				rival1 = GameObject.Find("Cond1RivalCarGL2") as GameObject;
-				rival2 = GameObject.Find("Cond1RivalCarGL3") as GameObject; 
-				rival3 = GameObject.Find("Cond1RivalCarGL4") as GameObject;
+				rival1 = GameObject.Find("Cond1RivalCarGL2");
+				rival2 = GameObject.Find("Cond1RivalCarGL3"); 
+				rival3 = GameObject.Find("Cond1RivalCarGL4");
 			}
 			if (PlayerPrefs.GetInt("CarSelection") == 2){
-				rival1 = GameObject.Find("Cond2RivalCarGL1") as GameObject; 
-				rival2 = GameObject.Find("Cond2RivalCarGL3") as GameObject; 
-				rival3 = GameObject.Find("Cond2RivalCarGL4") as GameObject;
+				rival1 = GameObject.Find("Cond2RivalCarGL1"); 
+				rival2 = GameObject.Find("Cond2RivalCarGL3"); 
+				rival3 = GameObject.Find("Cond2RivalCarGL4");
 			}
 			if (PlayerPrefs.GetInt("CarSelection") == 3){
-				rival1 = GameObject.Find("Cond3RivalCarGL1") as GameObject; 
-				rival2 = GameObject.Find("Cond3RivalCarGL2") as GameObject; 
-				rival3 = GameObject.Find("Cond3RivalCarGL4") as GameObject;
+				rival1 = GameObject.Find("Cond3RivalCarGL1"); 
+				rival2 = GameObject.Find("Cond3RivalCarGL2"); 
+				rival3 = GameObject.Find("Cond3RivalCarGL4");
 			}
 			if (PlayerPrefs.GetInt("CarSelection") == 4){
-				rival1 = GameObject.Find("Cond4RivalCarGL1") as GameObject; 
-				rival2 = GameObject.Find("Cond4RivalCarGL2") as GameObject; 
-				rival3 = GameObject.Find("Cond4RivalCarGL3") as GameObject;
+				rival1 = GameObject.Find("Cond4RivalCarGL1"); 
+				rival2 = GameObject.Find("Cond4RivalCarGL2"); 
+				rival3 = GameObject.Find("Cond4RivalCarGL3");
 			}
 			if ( !(tame <= 1) ) {
 				en_tame = false;

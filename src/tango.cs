@@ -213,7 +213,7 @@ public class tango : MonoBehaviour {
 			
 			
 			
-			if(GUI.Button(new Rect( 300, (375) ,306, 101), "", menu_butt)){
+			if(GUI.Button(new Rect( 300, 375 ,306, 101), "", menu_butt)){
 				
 				Time.timeScale = 1;
 				en_GameOver = false;
@@ -222,7 +222,7 @@ public class tango : MonoBehaviour {
 				
 			}
 				
-			if(GUI.Button(new Rect( 647, (375) ,306, 101), "", restart_butt)){
+			if(GUI.Button(new Rect( 647, 375 ,306, 101), "", restart_butt)){
 				Time.timeScale = 1;
 				en_GameOver = false;
 				

@@ -73,8 +73,7 @@ namespace UnityEngine
 			return c;
 		}
 
-		public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
-		public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
+		public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
 		public T[] GetComponents<T>() where T : Component => components.OfType<T>().ToArray();
 
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
@@ -106,7 +105,6 @@ namespace UnityEngine
 		public AudioSource audio => GetComponent<AudioSource>();
 		public Camera camera => GetComponent<Camera>();
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 		public override string ToString() => gameObject.name;
 
 		public T[] GetComponentsInChildren<T>() where T : Component

@@ -25,6 +25,5 @@ namespace UnityScript.Lang
 	public static class UnityBuiltins
 	{
 		public static float parseFloat(int value) => value;
-		public static string ToString(object value) => value.ToString();
 	}
 }
