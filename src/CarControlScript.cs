@@ -170,14 +170,12 @@ public class CarControlScript : MonoBehaviour
 	/// handbrake and nitro buttons.
 	/// </summary>
 	public virtual void  FireButoon (){
-		int p = Input.touchCount;
 		Touch projectionTouch;
 		Vector2 touchPos;
 		for (int i = 0; i < Input.touchCount; i++)
 		{
 			bool hitProjectionZone = false;
 			projectionTouch = Input.GetTouch(i);
-			touchPos = new Vector2();
 			touchPos = projectionTouch.position;
 			// Touch.position has its origin at the bottom-left, while GUI Rects have it at the
 			// top-left. The y flip makes Contains agree with the drawn buttons.
@@ -221,14 +219,12 @@ public class CarControlScript : MonoBehaviour
 			}
 		}
 
-		int l = Input.touchCount;
 		for (int i = 0; i < Input.touchCount; i++)
 		{
 			Touch projectionTouch2;
 			projectionTouch2 = Input.GetTouch(i);
 			bool hitProjectionZone1 = false;
-			Vector2 touchPos1 = new Vector2();
-			touchPos1 = projectionTouch2.position;
+			Vector2 touchPos1 = projectionTouch2.position;
 			touchPos1.y = Screen.height - touchPos1.y;
 			if (touchZone2.Contains(touchPos1) && projectionTouch2.phase == TouchPhase.Began)
 			{
@@ -267,14 +263,12 @@ public class CarControlScript : MonoBehaviour
 			}
 		}
 
-		int n = Input.touchCount;
 		for (int i = 0; i < Input.touchCount; i++)
 		{
 			Touch projectionTouch3;
 			projectionTouch3 = Input.GetTouch(i);
 			bool	hitProjectionZone2 = false;
-			Vector2 touchPos2 = new Vector2();
-			touchPos2 = projectionTouch3.position;
+			Vector2 touchPos2 = projectionTouch3.position;
 			touchPos2.y = Screen.height - touchPos2.y;
 			if (touchZone3.Contains(touchPos2) && projectionTouch3.phase == TouchPhase.Began)
 			{
@@ -316,10 +310,9 @@ public class CarControlScript : MonoBehaviour
 	}
 
 	public virtual void  GetPath (){
-		Array pathObjs = new Array ();
 		// GetComponentsInChildren also returns the group itself, which is skipped. The hierarchy
 		// order sets the waypoint order.
-		pathObjs = pathGroup.GetComponentsInChildren<Transform> ();
+		Array pathObjs = pathGroup.GetComponentsInChildren<Transform> ();
 		
 		path = new Array ();
 		
