@@ -87,9 +87,9 @@ public class CarCameraScript : MonoBehaviour
 		else
 			rotationVector.y = car.eulerAngles.y;
 		// Obtain the magnitud
-		float acc = car.rigidbody.velocity.magnitude;
+		float speed = car.rigidbody.velocity.magnitude;
 		// Field of view grows with speed; at 20 units per second, ratio 0.5 and a 0.02 step it is
 		// 60 + 2 = 62.
-		camera.fieldOfView = DefaultFOV + acc * zoomRatio * Time.deltaTime * 10;
+		camera.fieldOfView = DefaultFOV + speed * zoomRatio * Time.deltaTime * 10;
 	}
 }

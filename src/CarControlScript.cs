@@ -169,7 +169,7 @@ public class CarControlScript : MonoBehaviour
 	/// The three loops are the same routine for touchZone1-3, which OnGUI draws as the reverse,
 	/// handbrake and nitro buttons.
 	/// </summary>
-	public virtual void  FireButoon (){
+	public virtual void  FireButtons (){
 		Touch projectionTouch;
 		Vector2 touchPos;
 		for (int i = 0; i < Input.touchCount; i++)
@@ -223,14 +223,14 @@ public class CarControlScript : MonoBehaviour
 		{
 			Touch projectionTouch2;
 			projectionTouch2 = Input.GetTouch(i);
-			bool hitProjectionZone1 = false;
-			Vector2 touchPos1 = projectionTouch2.position;
-			touchPos1.y = Screen.height - touchPos1.y;
-			if (touchZone2.Contains(touchPos1) && projectionTouch2.phase == TouchPhase.Began)
+			bool hitProjectionZone2 = false;
+			Vector2 touchPos2 = projectionTouch2.position;
+			touchPos2.y = Screen.height - touchPos2.y;
+			if (touchZone2.Contains(touchPos2) && projectionTouch2.phase == TouchPhase.Began)
 			{
-				hitProjectionZone1 = true;
+				hitProjectionZone2 = true;
 			}
-			if (hitProjectionZone1 && (lastFingerId2 == -1 || lastFingerId2 != projectionTouch2.fingerId))
+			if (hitProjectionZone2 && (lastFingerId2 == -1 || lastFingerId2 != projectionTouch2.fingerId))
 			{
 				lastFingerId2 = projectionTouch2.fingerId;
 				if (tapTimeWindow2 > 0)
@@ -267,14 +267,14 @@ public class CarControlScript : MonoBehaviour
 		{
 			Touch projectionTouch3;
 			projectionTouch3 = Input.GetTouch(i);
-			bool	hitProjectionZone2 = false;
-			Vector2 touchPos2 = projectionTouch3.position;
-			touchPos2.y = Screen.height - touchPos2.y;
-			if (touchZone3.Contains(touchPos2) && projectionTouch3.phase == TouchPhase.Began)
+			bool	hitProjectionZone3 = false;
+			Vector2 touchPos3 = projectionTouch3.position;
+			touchPos3.y = Screen.height - touchPos3.y;
+			if (touchZone3.Contains(touchPos3) && projectionTouch3.phase == TouchPhase.Began)
 			{
-				hitProjectionZone2 = true;
+				hitProjectionZone3 = true;
 			}
-			if (hitProjectionZone2 && (lastFingerId3 == -1 || lastFingerId3 != projectionTouch3.fingerId))
+			if (hitProjectionZone3 && (lastFingerId3 == -1 || lastFingerId3 != projectionTouch3.fingerId))
 			{
 				lastFingerId3 = projectionTouch3.fingerId;
 				if (tapTimeWindow3 > 0)
@@ -316,11 +316,11 @@ public class CarControlScript : MonoBehaviour
 		
 		path = new Array ();
 		
-		foreach (Transform path1 in pathObjs) {
-			if(path1!=pathGroup.transform)
+		foreach (Transform pathObj in pathObjs) {
+			if(pathObj!=pathGroup.transform)
 			{
 				// Writing at index length appends.
-				path [path.length] = path1;
+				path [path.length] = pathObj;
 			}
 		}
 	}
@@ -356,21 +356,21 @@ public class CarControlScript : MonoBehaviour
 
 	public virtual void  Respawn (){
 		// Needs a non-empty path, since every branch indexes into it.
-		Transform pathCount = (Transform)path [path.length - 1];
-		Transform path2 = null;
-		Transform path3= null;
+		Transform lastPath = (Transform)path [path.length - 1];
+		Transform previousPath = null;
+		Transform nextPath= null;
 		if (currentPathObj != 0) {
-				path2 = (Transform)path [currentPathObj - 1];
+				previousPath = (Transform)path [currentPathObj - 1];
 			}
 		else {
-			path2 = (Transform)path [0];
+			previousPath = (Transform)path [0];
 		}
 		
 		if (currentPathObj+ 1 >= path.length) {
-				path3 = (Transform)path [0];
+				nextPath = (Transform)path [0];
 			} 
 		else {
-			path3 = (Transform)path [currentPathObj + 1];
+			nextPath = (Transform)path [currentPathObj + 1];
 		}
 
 		// A car moving at 2 m/s or more that has not been flagged clears respawnCounter and
@@ -389,16 +389,16 @@ public class CarControlScript : MonoBehaviour
 				// index is 0. Roll is zeroed before LookAt so the car faces the next waypoint
 				// upright.
 				if (currentPathObj == 0)
-					transform.position = pathCount.position;
+					transform.position = lastPath.position;
 				else
-					transform.position = path2.position;
+					transform.position = previousPath.position;
 
 				respawnCounter =0;
 				resFollow = false;
 			Vector3 angles = transform.eulerAngles;
 			angles.z = 0;
 			transform.eulerAngles = angles;
-			transform.LookAt(path3);			
+			transform.LookAt(nextPath);			
 		}
 
 	}
@@ -410,7 +410,7 @@ public class CarControlScript : MonoBehaviour
 
 	public virtual void  Update (){
 
-		FireButoon();
+		FireButtons();
 		Sensors ();
 		if(!touched){
 			if (Input.GetKey ("left shift")  && isReady) {
@@ -703,7 +703,7 @@ public class CarControlScript : MonoBehaviour
 		// The diagonal rays are the forward vector turned ±frontSensorAngle about the car's up
 		// axis. All rays start 0.4 above the given points.
 		Vector3 rightClamp = Quaternion.AngleAxis (frontSensorAngle, this.transform.up) * this.transform.forward;
-		Vector3 leftclamp = Quaternion.AngleAxis (-frontSensorAngle, this.transform.up) * this.transform.forward;
+		Vector3 leftClamp = Quaternion.AngleAxis (-frontSensorAngle, this.transform.up) * this.transform.forward;
 		
 		sensorStartPos1.x = this.transform.position.x ;
 		sensorStartPos1.y = this.transform.position.y ;
@@ -717,7 +717,7 @@ public class CarControlScript : MonoBehaviour
 		if (Physics.Raycast (new Vector3(this.transform.position.x,this.transform.position.y + 0.4f,this.transform.position.z ) , this.transform.right , out hit, sidewaySensorLength) ||
 		    Physics.Raycast (new Vector3(this.transform.position.x,this.transform.position.y + 0.4f,this.transform.position.z), -this.transform.right , out hit, sidewaySensorLength) ||
 		    Physics.Raycast (new Vector3( sensorStartPos1.x, sensorStartPos1.y +0.4f,sensorStartPos1.z) , this.transform.forward , out hit, sensorLength) ||
-		    Physics.Raycast (new Vector3( sensorStartPos1.x, sensorStartPos1.y +0.4f,sensorStartPos1.z) , leftclamp, out hit, sensorLength) ||
+		    Physics.Raycast (new Vector3( sensorStartPos1.x, sensorStartPos1.y +0.4f,sensorStartPos1.z) , leftClamp, out hit, sensorLength) ||
 		    Physics.Raycast (new Vector3( sensorStartPos2.x, sensorStartPos2.y +0.4f,sensorStartPos2.z) , this.transform.forward , out hit, sensorLength) ||
 		    Physics.Raycast (new Vector3( sensorStartPos2.x, sensorStartPos2.y +0.4f,sensorStartPos2.z) , rightClamp , out hit, sensorLength)) {	
 			// A Terrain hit calls neither Enter nor Exit, so the wheel friction keeps whatever
@@ -737,7 +737,7 @@ public class CarControlScript : MonoBehaviour
 		if (isGamePlay) {
 
 
-		// The buttons only draw. Presses are read by FireButoon.
+		// The buttons only draw. Presses are read by FireButtons.
 		if(GUI.Button(touchZone1,string.Empty,revers_gui))
 		     {
 	
@@ -758,14 +758,14 @@ public class CarControlScript : MonoBehaviour
 		// 180 beyond that. For example, 75 of 150 gives 90°. It pivots at the bottom centre of the
 		// screen.
 		float v = currentSpeed /topSpeed;
-		float speed1 =0;
+		float needleAngle =0;
 		if (currentSpeed>= 0) {
-					speed1 = Mathf.Lerp (0, 180, v);
+					needleAngle = Mathf.Lerp (0, 180, v);
 				} else {
-					speed1 = Mathf.Lerp (0, 180, -v);
+					needleAngle = Mathf.Lerp (0, 180, -v);
 				}
 
-				GUIUtility.RotateAroundPivot(speed1,new Vector2(Screen.width/2,Screen.height));
+				GUIUtility.RotateAroundPivot(needleAngle,new Vector2(Screen.width/2,Screen.height));
 				GUI.DrawTexture (new Rect(Screen.width/2-150,Screen.height-150,300,300),speedOMeterPointer);
 	
 		}
@@ -840,19 +840,19 @@ public class CarControlScript : MonoBehaviour
 			}
 		}
 
-		float j = 0;
-		float h = 0;
+		float bandLow = 0;
+		float bandHigh = 0;
 				if (i == 0)
-						j = 0;
+						bandLow = 0;
 				else {	
-						j = gearRatio [i - 1];
+						bandLow = gearRatio [i - 1];
 				}
 				
-				h = gearRatio [i];
+				bandHigh = gearRatio [i];
 		// Within a band the pitch runs from 1 to 2. For example, a band 0–40 at speed 20 gives
 		// 1.5. gearRatio needs at least one entry.
-		float k = (currentSpeed - j)/ (h - j) + 1;
-		audio.pitch = k;
+		float pitch = (currentSpeed - bandLow)/ (bandHigh - bandLow) + 1;
+		audio.pitch = pitch;
 	}
 
 	public virtual void  OnCollisionEnter ( Collision other  ){
