@@ -15,7 +15,7 @@ public class CircuitLaw : MonoBehaviour
 	/// <summary>
 	/// Progress score for each car: path index plus 180 for every lap counted.
 	/// </summary>
-	private int user_init;
+	private int user_progress;
 
 	// Booleans
 	public bool en_tame;
@@ -176,14 +176,14 @@ public class CircuitLaw : MonoBehaviour
 		// Example: a car on path index 12 of its second lap scores 12 + 180 = 192, ahead of one on
 		// index 170 of its first lap. This ordering holds only while currentPathObj stays below
 		// 180.
-		this.user_init = this.user.GetComponent<CarControlScript>().currentPathObj +  this.lapUser;
+		this.user_progress = this.user.GetComponent<CarControlScript>().currentPathObj +  this.lapUser;
 
 		/* Condition to show the car in first position */
 		if (this.en_cond_1)
 		{
 			// Only four orders are matched, the rotations of AI2, AI3, AI4 and user. Any other
 			// order, or a tie, keeps the previous rows.
-			if ((this.AI2 > this.AI3 && this.AI3 > this.AI4 && this.AI4 > this.user_init))
+			if ((this.AI2 > this.AI3 && this.AI3 > this.AI4 && this.AI4 > this.user_progress))
 			{
 				this.pos_y2 = 48;
 				this.pos_y3 = 89;
@@ -192,7 +192,7 @@ public class CircuitLaw : MonoBehaviour
 			}
 			else
 			{
-				if ((this.user_init > this.AI2 && this.AI2 > this.AI3 && this.AI3 > this.AI4))
+				if ((this.user_progress > this.AI2 && this.AI2 > this.AI3 && this.AI3 > this.AI4))
 				{
 					this.pos_y2 = 89;
 					this.pos_y3 = 131;
@@ -201,7 +201,7 @@ public class CircuitLaw : MonoBehaviour
 				}
 				else
 				{
-					if ((this.AI4 > this.user_init && this.user_init > this.AI2 && this.AI2 > this.AI3))
+					if ((this.AI4 > this.user_progress && this.user_progress > this.AI2 && this.AI2 > this.AI3))
 					{
 						this.pos_y2 = 131;
 						this.pos_y3 = 172;
@@ -210,7 +210,7 @@ public class CircuitLaw : MonoBehaviour
 					}
 					else
 					{
-						if ((this.AI3 > this.AI4 && this.AI4 > this.user_init && this.user_init > this.AI2))
+						if ((this.AI3 > this.AI4 && this.AI4 > this.user_progress && this.user_progress > this.AI2))
 						{
 							this.pos_y2 = 172;
 							this.pos_y3 = 48;
@@ -224,7 +224,7 @@ public class CircuitLaw : MonoBehaviour
 		if (this.en_cond_2)
 		{
 			// Same four rotations, with AI1 in place of AI2.
-			if ((this.AI1 > this.AI3 && this.AI3 > this.AI4 && this.AI4 > this.user_init))
+			if ((this.AI1 > this.AI3 && this.AI3 > this.AI4 && this.AI4 > this.user_progress))
 			{
 				this.pos_y1 = 48;
 				this.pos_y3 = 89;
@@ -233,7 +233,7 @@ public class CircuitLaw : MonoBehaviour
 			}
 			else
 			{
-				if ((this.user_init > this.AI1 && this.AI1 > this.AI3 && this.AI3 > this.AI4))
+				if ((this.user_progress > this.AI1 && this.AI1 > this.AI3 && this.AI3 > this.AI4))
 				{
 					this.pos_y1 = 89;
 					this.pos_y3 = 131;
@@ -242,7 +242,7 @@ public class CircuitLaw : MonoBehaviour
 				}
 				else
 				{
-					if ((this.AI4 > this.user_init && this.user_init > this.AI1 && this.AI1 > this.AI3))
+					if ((this.AI4 > this.user_progress && this.user_progress > this.AI1 && this.AI1 > this.AI3))
 					{
 						this.pos_y1 = 131;
 						this.pos_y3 = 172;
@@ -251,7 +251,7 @@ public class CircuitLaw : MonoBehaviour
 					}
 					else
 					{
-						if ((this.AI3 > this.AI4 && this.AI4 > this.user_init && this.user_init > this.AI1))
+						if ((this.AI3 > this.AI4 && this.AI4 > this.user_progress && this.user_progress > this.AI1))
 						{
 							this.pos_y1 = 172;
 							this.pos_y3 = 48;
@@ -266,7 +266,7 @@ public class CircuitLaw : MonoBehaviour
 		if (this.en_cond_3)
 		{
 			// Same four rotations, over AI1, AI2, AI4 and user.
-			if ((this.AI1 > this.AI2 && this.AI2 > this.AI4 && this.AI4 > this.user_init))
+			if ((this.AI1 > this.AI2 && this.AI2 > this.AI4 && this.AI4 > this.user_progress))
 			{
 				this.pos_y1 = 48;
 				this.pos_y2 = 89;
@@ -275,7 +275,7 @@ public class CircuitLaw : MonoBehaviour
 			}
 			else
 			{
-				if ((this.user_init > this.AI1 && this.AI1 > this.AI2 && this.AI2 > this.AI4))
+				if ((this.user_progress > this.AI1 && this.AI1 > this.AI2 && this.AI2 > this.AI4))
 				{
 					this.pos_y1 = 89;
 					this.pos_y2 = 131;
@@ -284,7 +284,7 @@ public class CircuitLaw : MonoBehaviour
 				}
 				else
 				{
-					if ((this.AI4 > this.user_init && this.user_init > this.AI1 && this.AI1 > this.AI2))
+					if ((this.AI4 > this.user_progress && this.user_progress > this.AI1 && this.AI1 > this.AI2))
 					{
 						this.pos_y1 = 131;
 						this.pos_y2 = 172;
@@ -293,7 +293,7 @@ public class CircuitLaw : MonoBehaviour
 					}
 					else
 					{
-						if ((this.AI2 > this.AI4 && this.AI4 > this.user_init && this.user_init > this.AI1))
+						if ((this.AI2 > this.AI4 && this.AI4 > this.user_progress && this.user_progress > this.AI1))
 						{
 							this.pos_y1 = 172;
 							this.pos_y2 = 48;
@@ -308,7 +308,7 @@ public class CircuitLaw : MonoBehaviour
 		if (this.en_cond_4)
 		{
 			// Same four rotations, over AI1, AI2, AI3 and user.
-			if ((this.AI1 > this.AI2 && this.AI2 > this.AI3 && this.AI3 > this.user_init))
+			if ((this.AI1 > this.AI2 && this.AI2 > this.AI3 && this.AI3 > this.user_progress))
 			{
 				this.pos_y1 = 48;
 				this.pos_y2 = 89;
@@ -317,7 +317,7 @@ public class CircuitLaw : MonoBehaviour
 			}
 			else
 			{
-				if ((this.user_init > this.AI1 && this.AI1 > this.AI2 && this.AI2 > this.AI3))
+				if ((this.user_progress > this.AI1 && this.AI1 > this.AI2 && this.AI2 > this.AI3))
 				{
 					this.pos_y1 = 89;
 					this.pos_y2 = 131;
@@ -326,7 +326,7 @@ public class CircuitLaw : MonoBehaviour
 				}
 				else
 				{
-					if ((this.AI3 > this.user_init && this.user_init > this.AI1 && this.AI1 > this.AI2))
+					if ((this.AI3 > this.user_progress && this.user_progress > this.AI1 && this.AI1 > this.AI2))
 					{
 						this.pos_y1 = 131;
 						this.pos_y2 = 172;
@@ -335,7 +335,7 @@ public class CircuitLaw : MonoBehaviour
 					}
 					else
 					{
-						if ((this.AI2 > this.AI3 && this.AI3 > this.user_init && this.user_init > this.AI1))
+						if ((this.AI2 > this.AI3 && this.AI3 > this.user_progress && this.user_progress > this.AI1))
 						{
 							this.pos_y1 = 172;
 							this.pos_y2 = 48;

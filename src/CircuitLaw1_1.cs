@@ -16,7 +16,7 @@ public class CircuitLaw1_1 : MonoBehaviour
     int AI2;
     int AI3;
     int AI4;
-    int user_init;
+    int user_progress;
     public bool en_tame;
     public float tame;
     public bool en_control;
@@ -189,54 +189,54 @@ public class CircuitLaw1_1 : MonoBehaviour
             AI2 = this.rival2.GetComponent<AICarScriptRivalGL2>().currentPathObj + this.lapAI2;
             AI3 = this.rival3.GetComponent<AICarScriptRivalGL3>().currentPathObj + this.lapAI3;
         }
-        user_init = this.user.GetComponent<CarControlScript>().currentPathObj + this.lapUser;
+        user_progress = this.user.GetComponent<CarControlScript>().currentPathObj + this.lapUser;
         // Ranks the player by how many of the three rivals have less progress. A tie matches no
         // branch, and user_pos then keeps its last value.
         if (this.en_cond_1)
         {
-            if (this.user_init > this.AI2 && this.user_init > this.AI3 && this.user_init > this.AI4)
+            if (this.user_progress > this.AI2 && this.user_progress > this.AI3 && this.user_progress > this.AI4)
             {
                 this.user_pos = 1;
             }
             else
             {
-                if (this.user_init > this.AI2 && this.user_init > this.AI3 && this.user_init < this.AI4)
+                if (this.user_progress > this.AI2 && this.user_progress > this.AI3 && this.user_progress < this.AI4)
                 {
                     this.user_pos = 2;
                 }
                 else
                 {
-                    if (this.user_init > this.AI2 && this.user_init < this.AI3 && this.user_init < this.AI4)
+                    if (this.user_progress > this.AI2 && this.user_progress < this.AI3 && this.user_progress < this.AI4)
                     {
                         this.user_pos = 3;
                     }
                     else
                     {
-                        if (this.user_init < this.AI2 && this.user_init < this.AI3 && this.user_init < this.AI4)
+                        if (this.user_progress < this.AI2 && this.user_progress < this.AI3 && this.user_progress < this.AI4)
                         {
                             this.user_pos = 4;
                         }
                         else
                         {
-                            if (this.user_init > this.AI2 && this.user_init < this.AI3 && this.user_init > this.AI4)
+                            if (this.user_progress > this.AI2 && this.user_progress < this.AI3 && this.user_progress > this.AI4)
                             {
                                 this.user_pos = 2;
                             }
                             else
                             {
-                                if (this.user_init < this.AI2 && this.user_init > this.AI3 && this.user_init > this.AI4)
+                                if (this.user_progress < this.AI2 && this.user_progress > this.AI3 && this.user_progress > this.AI4)
                                 {
                                     this.user_pos = 2;
                                 }
                                 else
                                 {
-                                    if (this.user_init < this.AI2 && this.user_init < this.AI3 && this.user_init > this.AI4)
+                                    if (this.user_progress < this.AI2 && this.user_progress < this.AI3 && this.user_progress > this.AI4)
                                     {
                                         this.user_pos = 3;
                                     }
                                     else
                                     {
-                                        if (this.user_init < this.AI2 && this.user_init > this.AI3 && this.user_init < this.AI4)
+                                        if (this.user_progress < this.AI2 && this.user_progress > this.AI3 && this.user_progress < this.AI4)
                                         {
                                             this.user_pos = 3;
                                         }
@@ -250,49 +250,49 @@ public class CircuitLaw1_1 : MonoBehaviour
         }
         if (this.en_cond_2)
         {
-            if (this.user_init > this.AI1 && this.user_init > this.AI3 && this.user_init > this.AI4)
+            if (this.user_progress > this.AI1 && this.user_progress > this.AI3 && this.user_progress > this.AI4)
             {
                 this.user_pos = 1;
             }
             else
             {
-                if (this.user_init > this.AI1 && this.user_init > this.AI3 && this.user_init < this.AI4)
+                if (this.user_progress > this.AI1 && this.user_progress > this.AI3 && this.user_progress < this.AI4)
                 {
                     this.user_pos = 2;
                 }
                 else
                 {
-                    if (this.user_init > this.AI1 && this.user_init < this.AI3 && this.user_init < this.AI4)
+                    if (this.user_progress > this.AI1 && this.user_progress < this.AI3 && this.user_progress < this.AI4)
                     {
                         this.user_pos = 3;
                     }
                     else
                     {
-                        if (this.user_init < this.AI1 && this.user_init < this.AI3 && this.user_init < this.AI4)
+                        if (this.user_progress < this.AI1 && this.user_progress < this.AI3 && this.user_progress < this.AI4)
                         {
                             this.user_pos = 4;
                         }
                         else
                         {
-                            if (this.user_init > this.AI1 && this.user_init < this.AI3 && this.user_init > this.AI4)
+                            if (this.user_progress > this.AI1 && this.user_progress < this.AI3 && this.user_progress > this.AI4)
                             {
                                 this.user_pos = 2;
                             }
                             else
                             {
-                                if (this.user_init < this.AI1 && this.user_init > this.AI3 && this.user_init > this.AI4)
+                                if (this.user_progress < this.AI1 && this.user_progress > this.AI3 && this.user_progress > this.AI4)
                                 {
                                     this.user_pos = 2;
                                 }
                                 else
                                 {
-                                    if (this.user_init < this.AI1 && this.user_init < this.AI3 && this.user_init > this.AI4)
+                                    if (this.user_progress < this.AI1 && this.user_progress < this.AI3 && this.user_progress > this.AI4)
                                     {
                                         this.user_pos = 3;
                                     }
                                     else
                                     {
-                                        if (this.user_init < this.AI1 && this.user_init > this.AI3 && this.user_init < this.AI4)
+                                        if (this.user_progress < this.AI1 && this.user_progress > this.AI3 && this.user_progress < this.AI4)
                                         {
                                             this.user_pos = 3;
                                         }
@@ -306,49 +306,49 @@ public class CircuitLaw1_1 : MonoBehaviour
         }
         if (this.en_cond_3)
         {
-            if (this.user_init > this.AI1 && this.user_init > this.AI2 && this.user_init > this.AI4)
+            if (this.user_progress > this.AI1 && this.user_progress > this.AI2 && this.user_progress > this.AI4)
             {
                 this.user_pos = 1;
             }
             else
             {
-                if (this.user_init > this.AI1 && this.user_init > this.AI2 && this.user_init < this.AI4)
+                if (this.user_progress > this.AI1 && this.user_progress > this.AI2 && this.user_progress < this.AI4)
                 {
                     this.user_pos = 2;
                 }
                 else
                 {
-                    if (this.user_init > this.AI1 && this.user_init < this.AI2 && this.user_init < this.AI4)
+                    if (this.user_progress > this.AI1 && this.user_progress < this.AI2 && this.user_progress < this.AI4)
                     {
                         this.user_pos = 3;
                     }
                     else
                     {
-                        if (this.user_init < this.AI1 && this.user_init < this.AI2 && this.user_init < this.AI4)
+                        if (this.user_progress < this.AI1 && this.user_progress < this.AI2 && this.user_progress < this.AI4)
                         {
                             this.user_pos = 4;
                         }
                         else
                         {
-                            if (this.user_init > this.AI1 && this.user_init < this.AI2 && this.user_init > this.AI4)
+                            if (this.user_progress > this.AI1 && this.user_progress < this.AI2 && this.user_progress > this.AI4)
                             {
                                 this.user_pos = 2;
                             }
                             else
                             {
-                                if (this.user_init < this.AI1 && this.user_init > this.AI2 && this.user_init > this.AI4)
+                                if (this.user_progress < this.AI1 && this.user_progress > this.AI2 && this.user_progress > this.AI4)
                                 {
                                     this.user_pos = 2;
                                 }
                                 else
                                 {
-                                    if (this.user_init < this.AI1 && this.user_init < this.AI2 && this.user_init > this.AI4)
+                                    if (this.user_progress < this.AI1 && this.user_progress < this.AI2 && this.user_progress > this.AI4)
                                     {
                                         this.user_pos = 3;
                                     }
                                     else
                                     {
-                                        if (this.user_init < this.AI1 && this.user_init > this.AI2 && this.user_init < this.AI4)
+                                        if (this.user_progress < this.AI1 && this.user_progress > this.AI2 && this.user_progress < this.AI4)
                                         {
                                             this.user_pos = 3;
                                         }
@@ -362,49 +362,49 @@ public class CircuitLaw1_1 : MonoBehaviour
         }
         if (this.en_cond_4)
         {
-            if (this.user_init > this.AI1 && this.user_init > this.AI2 && this.user_init > this.AI3)
+            if (this.user_progress > this.AI1 && this.user_progress > this.AI2 && this.user_progress > this.AI3)
             {
                 this.user_pos = 1;
             }
             else
             {
-                if (this.user_init > this.AI1 && this.user_init > this.AI2 && this.user_init < this.AI3)
+                if (this.user_progress > this.AI1 && this.user_progress > this.AI2 && this.user_progress < this.AI3)
                 {
                     this.user_pos = 2;
                 }
                 else
                 {
-                    if (this.user_init > this.AI1 && this.user_init < this.AI2 && this.user_init < this.AI3)
+                    if (this.user_progress > this.AI1 && this.user_progress < this.AI2 && this.user_progress < this.AI3)
                     {
                         this.user_pos = 3;
                     }
                     else
                     {
-                        if (this.user_init < this.AI1 && this.user_init < this.AI2 && this.user_init < this.AI3)
+                        if (this.user_progress < this.AI1 && this.user_progress < this.AI2 && this.user_progress < this.AI3)
                         {
                             this.user_pos = 4;
                         }
                         else
                         {
-                            if (this.user_init > this.AI1 && this.user_init < this.AI2 && this.user_init > this.AI3)
+                            if (this.user_progress > this.AI1 && this.user_progress < this.AI2 && this.user_progress > this.AI3)
                             {
                                 this.user_pos = 2;
                             }
                             else
                             {
-                                if (this.user_init < this.AI1 && this.user_init > this.AI2 && this.user_init > this.AI3)
+                                if (this.user_progress < this.AI1 && this.user_progress > this.AI2 && this.user_progress > this.AI3)
                                 {
                                     this.user_pos = 2;
                                 }
                                 else
                                 {
-                                    if (this.user_init < this.AI1 && this.user_init < this.AI2 && this.user_init > this.AI3)
+                                    if (this.user_progress < this.AI1 && this.user_progress < this.AI2 && this.user_progress > this.AI3)
                                     {
                                         this.user_pos = 3;
                                     }
                                     else
                                     {
-                                        if (this.user_init < this.AI1 && this.user_init > this.AI2 && this.user_init < this.AI3)
+                                        if (this.user_progress < this.AI1 && this.user_progress > this.AI2 && this.user_progress < this.AI3)
                                         {
                                             this.user_pos = 3;
                                         }

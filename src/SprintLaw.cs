@@ -16,7 +16,7 @@ public class SprintLaw : MonoBehaviour
     private  int AI1;
     private  int AI2;
     private  int AI3;
-    private  int user_init;
+    private  int user_progress;
     public bool en_tame;
     public float tame;
     public bool en_control;
@@ -193,7 +193,7 @@ public class SprintLaw : MonoBehaviour
 
 
 
-        user_init = this.user.GetComponent<CarControlScript>().currentPathObj;
+        user_progress = this.user.GetComponent<CarControlScript>().currentPathObj;
 
 
         // All tests use strict comparisons, so any tie between two path indexes matches no branch
@@ -201,10 +201,10 @@ public class SprintLaw : MonoBehaviour
         // in the lead.
         if (AI1 > AI2 && AI1 > AI3)
         {
-            if (AI2 > AI3 && AI2 > user_init)
+            if (AI2 > AI3 && AI2 > user_progress)
             {
 
-                if (AI3 > user_init)
+                if (AI3 > user_progress)
                 {
                     // Example: AI1=12, AI2=9, AI3=7, player=5 gives the default order, with AI1 at
                     // 48 and the player at 172.
@@ -215,7 +215,7 @@ public class SprintLaw : MonoBehaviour
                 }
                 else
                 {
-                    if (AI3 < user_init)
+                    if (AI3 < user_progress)
                     {
                         pos_y1 = 48;
                         pos_y2 = 89;
@@ -226,11 +226,11 @@ public class SprintLaw : MonoBehaviour
             }
             else
             {
-                if (AI2 < AI3 && AI2 < user_init)
+                if (AI2 < AI3 && AI2 < user_progress)
                 {
 
 
-                    if (AI3 < user_init)
+                    if (AI3 < user_progress)
                     {
                         pos_y1 = 48;
                         pos_y2 = 172;
@@ -239,7 +239,7 @@ public class SprintLaw : MonoBehaviour
                     }
                     else
                     {
-                        if (AI3 > user_init)
+                        if (AI3 > user_progress)
                         {
                             pos_y1 = 48;
                             pos_y2 = 172;
@@ -254,10 +254,10 @@ public class SprintLaw : MonoBehaviour
 
         if (AI2 > AI1 && AI2 > AI3)
         {
-            if (AI1 > AI3 && AI1 > user_init)
+            if (AI1 > AI3 && AI1 > user_progress)
             {
 
-                if (AI3 > user_init)
+                if (AI3 > user_progress)
                 {
                     pos_y1 = 89;
                     pos_y2 = 48;
@@ -266,7 +266,7 @@ public class SprintLaw : MonoBehaviour
                 }
                 else
                 {
-                    if (AI3 < user_init)
+                    if (AI3 < user_progress)
                     {
                         pos_y1 = 89;
                         pos_y2 = 48;
@@ -277,11 +277,11 @@ public class SprintLaw : MonoBehaviour
             }
             else
             {
-                if (AI1 < AI3 && AI1 < user_init)
+                if (AI1 < AI3 && AI1 < user_progress)
                 {
 
 
-                    if (AI3 < user_init)
+                    if (AI3 < user_progress)
                     {
                         pos_y1 = 172;
                         pos_y2 = 48;
@@ -290,7 +290,7 @@ public class SprintLaw : MonoBehaviour
                     }
                     else
                     {
-                        if (AI3 > user_init)
+                        if (AI3 > user_progress)
                         {
                             pos_y1 = 172;
                             pos_y2 = 48;
@@ -306,10 +306,10 @@ public class SprintLaw : MonoBehaviour
 
         if (AI3 > AI1 && AI3 > AI2)
         {
-            if (AI1 > AI2 && AI1 > user_init)
+            if (AI1 > AI2 && AI1 > user_progress)
             {
 
-                if (AI2 > user_init)
+                if (AI2 > user_progress)
                 {
                     pos_y1 = 89;
                     pos_y2 = 131;
@@ -318,7 +318,7 @@ public class SprintLaw : MonoBehaviour
                 }
                 else
                 {
-                    if (AI2 < user_init)
+                    if (AI2 < user_progress)
                     {
                         pos_y1 = 89;
                         pos_y2 = 172;
@@ -329,11 +329,11 @@ public class SprintLaw : MonoBehaviour
             }
             else
             {
-                if (AI1 < AI2 && AI1 < user_init)
+                if (AI1 < AI2 && AI1 < user_progress)
                 {
 
 
-                    if (AI2 < user_init)
+                    if (AI2 < user_progress)
                     {
                         pos_y1 = 172;
                         pos_y2 = 131;
@@ -342,7 +342,7 @@ public class SprintLaw : MonoBehaviour
                     }
                     else
                     {
-                        if (AI2 > user_init)
+                        if (AI2 > user_progress)
                         {
                             pos_y1 = 172;
                             pos_y2 = 89;
@@ -356,7 +356,7 @@ public class SprintLaw : MonoBehaviour
 
 
         // The player leads in this block.
-        if (user_init > AI1 && user_init > AI2 && user_init > AI3)
+        if (user_progress > AI1 && user_progress > AI2 && user_progress > AI3)
         {
             if (AI1 > AI2 && AI1 > AI3)
             {

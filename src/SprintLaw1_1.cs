@@ -19,7 +19,7 @@ public class SprintLaw1_1 : MonoBehaviour
     private  int AI2;
     private  int AI3;
     private  int AI4;
-    private  int user_init;
+    private  int user_progress;
     public bool en_tame;
     public float tame;
     public bool en_control;
@@ -203,35 +203,35 @@ public class SprintLaw1_1 : MonoBehaviour
 
 
 
-        user_init = this.user.GetComponent<CarControlScript>().currentPathObj;
+        user_progress = this.user.GetComponent<CarControlScript>().currentPathObj;
 
         // The place is one plus the number of counted rivals with a higher path index. Example:
         // player 10 against 12, 15 and 8 has two rivals ahead, so place 3. Strict comparisons mean
         // a tie leaves the previous place.
         if (en_cond_1)
         {
-            if (user_init > AI2 && user_init > AI3 && user_init > AI4)
+            if (user_progress > AI2 && user_progress > AI3 && user_progress > AI4)
                 user_pos = 1;
             else
-            if (user_init > AI2 && user_init > AI3 && user_init < AI4)
+            if (user_progress > AI2 && user_progress > AI3 && user_progress < AI4)
                 user_pos = 2;
             else
-            if (user_init > AI2 && user_init < AI3 && user_init < AI4)
+            if (user_progress > AI2 && user_progress < AI3 && user_progress < AI4)
                 user_pos = 3;
             else
-            if (user_init < AI2 && user_init < AI3 && user_init < AI4)
+            if (user_progress < AI2 && user_progress < AI3 && user_progress < AI4)
                 user_pos = 4;
             else
-            if (user_init > AI2 && user_init < AI3 && user_init > AI4)
+            if (user_progress > AI2 && user_progress < AI3 && user_progress > AI4)
                 user_pos = 2;
             else
-            if (user_init < AI2 && user_init > AI3 && user_init > AI4)
+            if (user_progress < AI2 && user_progress > AI3 && user_progress > AI4)
                 user_pos = 2;
             else
-            if (user_init < AI2 && user_init < AI3 && user_init > AI4)
+            if (user_progress < AI2 && user_progress < AI3 && user_progress > AI4)
                 user_pos = 3;
             else
-            if (user_init < AI2 && user_init > AI3 && user_init < AI4)
+            if (user_progress < AI2 && user_progress > AI3 && user_progress < AI4)
                 user_pos = 3;
         }
 
@@ -239,83 +239,83 @@ public class SprintLaw1_1 : MonoBehaviour
 
         if (en_cond_2)
         {
-            if (user_init > AI1 && user_init > AI3 && user_init > AI4)
+            if (user_progress > AI1 && user_progress > AI3 && user_progress > AI4)
                 user_pos = 1;
             else
-            if (user_init > AI1 && user_init > AI3 && user_init < AI4)
+            if (user_progress > AI1 && user_progress > AI3 && user_progress < AI4)
                 user_pos = 2;
             else
-            if (user_init > AI1 && user_init < AI3 && user_init < AI4)
+            if (user_progress > AI1 && user_progress < AI3 && user_progress < AI4)
                 user_pos = 3;
             else
-            if (user_init < AI1 && user_init < AI3 && user_init < AI4)
+            if (user_progress < AI1 && user_progress < AI3 && user_progress < AI4)
                 user_pos = 4;
             else
-            if (user_init > AI1 && user_init < AI3 && user_init > AI4)
+            if (user_progress > AI1 && user_progress < AI3 && user_progress > AI4)
                 user_pos = 2;
             else
-            if (user_init < AI1 && user_init > AI3 && user_init > AI4)
+            if (user_progress < AI1 && user_progress > AI3 && user_progress > AI4)
                 user_pos = 2;
             else
-            if (user_init < AI1 && user_init < AI3 && user_init > AI4)
+            if (user_progress < AI1 && user_progress < AI3 && user_progress > AI4)
                 user_pos = 3;
             else
-            if (user_init < AI1 && user_init > AI3 && user_init < AI4)
+            if (user_progress < AI1 && user_progress > AI3 && user_progress < AI4)
                 user_pos = 3;
         }
 
         if (en_cond_3)
         {
-            if (user_init > AI1 && user_init > AI2 && user_init > AI4)
+            if (user_progress > AI1 && user_progress > AI2 && user_progress > AI4)
                 user_pos = 1;
             else
-            if (user_init > AI1 && user_init > AI2 && user_init < AI4)
+            if (user_progress > AI1 && user_progress > AI2 && user_progress < AI4)
                 user_pos = 2;
             else
-            if (user_init > AI1 && user_init < AI2 && user_init < AI4)
+            if (user_progress > AI1 && user_progress < AI2 && user_progress < AI4)
                 user_pos = 3;
             else
-            if (user_init < AI1 && user_init < AI2 && user_init < AI4)
+            if (user_progress < AI1 && user_progress < AI2 && user_progress < AI4)
                 user_pos = 4;
             else
-            if (user_init > AI1 && user_init < AI2 && user_init > AI4)
+            if (user_progress > AI1 && user_progress < AI2 && user_progress > AI4)
                 user_pos = 2;
             else
-            if (user_init < AI1 && user_init > AI2 && user_init > AI4)
+            if (user_progress < AI1 && user_progress > AI2 && user_progress > AI4)
                 user_pos = 2;
             else
-            if (user_init < AI1 && user_init < AI2 && user_init > AI4)
+            if (user_progress < AI1 && user_progress < AI2 && user_progress > AI4)
                 user_pos = 3;
             else
-            if (user_init < AI1 && user_init > AI2 && user_init < AI4)
+            if (user_progress < AI1 && user_progress > AI2 && user_progress < AI4)
                 user_pos = 3;
         }
 
 
         if (en_cond_4)
         {
-            if (user_init > AI1 && user_init > AI2 && user_init > AI3)
+            if (user_progress > AI1 && user_progress > AI2 && user_progress > AI3)
                 user_pos = 1;
             else
-            if (user_init > AI1 && user_init > AI2 && user_init < AI3)
+            if (user_progress > AI1 && user_progress > AI2 && user_progress < AI3)
                 user_pos = 2;
             else
-            if (user_init > AI1 && user_init < AI2 && user_init < AI3)
+            if (user_progress > AI1 && user_progress < AI2 && user_progress < AI3)
                 user_pos = 3;
             else
-            if (user_init < AI1 && user_init < AI2 && user_init < AI3)
+            if (user_progress < AI1 && user_progress < AI2 && user_progress < AI3)
                 user_pos = 4;
             else
-            if (user_init > AI1 && user_init < AI2 && user_init > AI3)
+            if (user_progress > AI1 && user_progress < AI2 && user_progress > AI3)
                 user_pos = 2;
             else
-            if (user_init < AI1 && user_init > AI2 && user_init > AI3)
+            if (user_progress < AI1 && user_progress > AI2 && user_progress > AI3)
                 user_pos = 2;
             else
-            if (user_init < AI1 && user_init < AI2 && user_init > AI3)
+            if (user_progress < AI1 && user_progress < AI2 && user_progress > AI3)
                 user_pos = 3;
             else
-            if (user_init < AI1 && user_init > AI2 && user_init < AI3)
+            if (user_progress < AI1 && user_progress > AI2 && user_progress < AI3)
                 user_pos = 3;
         }
     }
