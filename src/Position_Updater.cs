@@ -63,7 +63,6 @@ public class Position_Updater : MonoBehaviour
 		a = 1;
 		// Indicates whe have to load the code inside Update function
 		en_tame = true;
-		// Equivalent to if(Time.timeScale == 0) Time.timeScale = 1;
 		if (Time.timeScale == 0) Time.timeScale = 1;
 	}
 	
@@ -71,7 +70,6 @@ public class Position_Updater : MonoBehaviour
 		// Each touched flag blocks a second count for the same car for just over one second, so a
 		// car whose colliders fire several enters is counted once.
 		if (en_touched1) {
-			// Equivalent to tame2 = tame2 + Time.deltaTime;
 			tame2 += Time.deltaTime;
 			if ( !(tame2 <= 1) ) {
 				en_touched1 = false;
@@ -79,7 +77,6 @@ public class Position_Updater : MonoBehaviour
 			}
 		}
 		if (en_touched2) {
-			// Equivalent to tame3 = tame3 + Time.deltaTime;
 			tame3 += Time.deltaTime;
 			if ( !(tame3 <= 1) ) {
 				en_touched2 = false;
@@ -87,7 +84,6 @@ public class Position_Updater : MonoBehaviour
 			}
 		}
 		if (en_touched3) {
-			// Equivalent to tame4 = tame4 + Time.deltaTime;
 			tame4 += Time.deltaTime;
 			if ( !(tame4 <= 1) ) {
 				en_touched3 = false;
@@ -95,7 +91,6 @@ public class Position_Updater : MonoBehaviour
 			}
 		}
 		if (en_touched4) {
-			// Equivalent to tame5 = tame5 + Time.deltaTime;
 			tame5 += Time.deltaTime;
 			if ( !(tame5 <= 1) ) {
 				en_touched4 = false;
@@ -103,7 +98,6 @@ public class Position_Updater : MonoBehaviour
 			}
 		}
 		if (en_touched5) {
-			// Equivalent to tame6 = tame6 + Time.deltaTime;
 			tame6 += Time.deltaTime;
 			if ( !(tame6 <= 1) ) {
 				en_touched5 = false;
@@ -113,7 +107,6 @@ public class Position_Updater : MonoBehaviour
 		// The car-selection branch runs only while en_tame is set; the badge refresh after it runs
 		// on every Update, so places given later in the race move the badges.
 		if (en_tame) {
-			// Equivalent to tame = tame + Time.deltaTime;
 			tame += Time.deltaTime;
 			// Verify the car select in option menu
 			if (PlayerPrefs.GetInt("CarSelection") == 1) {
@@ -183,7 +176,6 @@ public class Position_Updater : MonoBehaviour
 				tame = 0;
 			}
 		}
-			// Equivalent to if(en_cond_1 == true)
 			if (en_cond_1) {
 				// Verify the position of the AI car
 				if (b1 == 1) {
@@ -304,7 +296,7 @@ public class Position_Updater : MonoBehaviour
 		if (other.gameObject.collider.tag == "AI" && !en_touched1) {
 			if (a == 1) {
 				b1 = 1;
-				a = a + 1; //a++
+				a = a + 1;
 				en_touched1 = true;
 			}
 
